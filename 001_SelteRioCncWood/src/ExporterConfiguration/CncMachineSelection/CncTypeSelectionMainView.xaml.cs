@@ -1,0 +1,60 @@
+using System.ComponentModel;
+using System.Windows;
+using SelteRio.Wpf.Extensions.Base;
+
+namespace SelteRio.CncWood.ExporterConfiguration.CncMachineSelection;
+/// <summary>
+/// Interaction logic for CncTypeSelectionMainView.xaml
+/// </summary>
+public partial class CncTypeSelectionMainView
+{
+    /// <summary>
+    /// Initializes a new instance of the <see cref="CncTypeSelectionMainView"/> class.
+    /// </summary>
+    /// <param name="viewModel">MainWindow's viewModel</param>
+    public CncTypeSelectionMainView(
+        CncTypeSelectionMainViewModel viewModel)
+    {
+        // The data context is set before InitializeComponent so that bindings created from the
+        // XAML resolve against the view model straight away.
+        DataContext = viewModel;
+        Closing += ViewClosing;
+        Loaded += OptionsMainView_Loaded;
+        viewModel.Close += CloseView;
+        InitializeComponent();
+    }
+
+    private void OptionsMainView_Loaded(object sender, RoutedEventArgs e)
+    {
+        ((CncTypeSelectionMainViewModel)DataContext).ViewLoaded();
+        // Unsubscribes after the first call, so ViewLoaded runs only once even if the window is
+        // loaded again.
+        Loaded -= OptionsMainView_Loaded;
+    }
+
+    private void ViewClosing(object sender, CancelEventArgs e)
+    {
+        var dc = ((ViewModelBaseWithUIValidation)DataContext);
+        // If the view model refuses to close, closing is cancelled and the Close handler stays
+        // attached.
+        if (!dc.CanClose(null))
+        {
+            e.Cancel = true;
+            return;
+        }
+
+        // Detached before CloseView so the view model's close request does not call back into this
+        // window while it is already closing.
+        dc.Close -= CloseView;
+        dc.CloseView(true);
+    }
+
+    private void CloseView(bool b)
+    {
+        // Setting DialogResult also ends a ShowDialog call; b is the result passed by the view
+        // model.
+        DialogResult = b;
+        ((CncTypeSelectionMainViewModel)DataContext).Close -= CloseView;
+        Close();
+    }
+}

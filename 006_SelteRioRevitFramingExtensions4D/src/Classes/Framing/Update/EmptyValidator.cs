@@ -1,0 +1,14 @@
+namespace SelteRio.Revit.FramingExtensions4D.Classes.Framing.Update
+{
+    /// <summary>
+    /// Null-object validator: every opening curve passes, so nothing is filtered.
+    /// </summary>
+    public class EmptyValidator : IOpeningCurveValidator
+    {
+        public bool IsCurveValidForFrame(Autodesk.Revit.DB.Curve c)
+        {
+            // Parameter is never read, so even a null curve passes.
+            return true;
+        }
+    }
+}

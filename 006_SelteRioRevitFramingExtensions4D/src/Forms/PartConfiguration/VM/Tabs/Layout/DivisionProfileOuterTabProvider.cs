@@ -1,0 +1,24 @@
+using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
+
+namespace SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Layout
+{
+    /// <summary>
+    /// Outer-side division profile tab. It uses the same pictures as the outer layout tab.
+    /// </summary>
+    public class DivisionProfileOuterTabProvider : MouseMoveChangeImageTabBase
+    {
+        public DivisionProfileOuterTabProvider()
+        {
+            TAG = "DivisionProfileTab";
+            DisplayName = FramingLocalizationUtils.GetString("globalCaptionOuterSheating", "");
+            BaseImagePath = "pack://application:,,,/SelteRio.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\SheathingLayout\\";
+            BaseImageName = "Sheathing_LayoutTree_Tab2";
+            // Defaults come from the SheathingLayout folder, Tab2.
+            SetDefaultImages();
+        }
+
+        public void RefreshTabImages(SheathingConfigurationVM settings)
+        {
+        }
+    }
+}
