@@ -68,9 +68,9 @@ namespace SelteRio.Utilities.ColorUtilities
             {
                 double max = L + L - q;
                 double sv = (q - max) / q;
-                // Scaling the hue by six picks one of six 60-degree sextants; H of exactly 1.0
-                // gives sextant 6, which matches no case and leaves all channels at L.
-                H = H * 6.0;
+                // Scaling the hue by six picks one of six 60-degree sextants; H of 1.0 is the
+                // same hue as 0.
+                H = H % 1.0 * 6.0;
                 int sextant = (int)H;
                 double fract = H - sextant;
                 double vSLf = q * sv * fract;

@@ -1,0 +1,8 @@
+namespace SelteRio.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces {
+
+	/// <summary>
+	/// An element whose geometry has been parsed.
+	/// </summary>
+	public interface IParsedElement {
+	}
+}

@@ -1,0 +1,51 @@
+// Stand-in of the host API's elements: they live in a Document and carry parameters.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Element
+    {
+        private readonly List<Parameter> _parameters = new List<Parameter>();
+        private ElementId _typeId = ElementId.InvalidElementId;
+
+        public Document Document { get; internal set; }
+        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+        public string UniqueId { get; internal set; }
+        public virtual string Name { get; set; }
+        public Category Category { get; set; }
+        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+        public ParameterSet Parameters => new ParameterSet(_parameters);
+
+        public Parameter AddParameter(Parameter parameter)
+        {
+            _parameters.RemoveAll(p => p.Definition.Name == parameter.Definition.Name);
+            _parameters.Add(parameter);
+            return parameter;
+        }
+
+        public Parameter LookupParameter(string name) =>
+            _parameters.FirstOrDefault(p => p.Definition.Name == name);
+
+        public Parameter get_Parameter(BuiltInParameter parameterId) =>
+            _parameters.FirstOrDefault(p => p.BuiltInParameter == parameterId);
+
+        public IList<Parameter> GetParameters(string name) =>
+            _parameters.Where(p => p.Definition.Name == name).ToList();
+
+        public ElementId GetTypeId() => _typeId;
+        public void SetTypeId(ElementId typeId) { _typeId = typeId; }
+    }
+
+    public class ElementType : Element
+    {
+        public string FamilyName { get; set; }
+    }
+
+    public class FamilySymbol : ElementType { }
+
+    public class Dimension : Element { }
+
+    public class IndependentTag : Element { }
+}
