@@ -244,9 +244,7 @@ namespace SelteRio.Utilities.AppDomainUtils
             try
             {
                 var helpUrl = GetHelpUrl();
-                // GetHelpUrl returns an empty string when no URL is set, never null, so an empty
-                // link can reach the launcher.
-                if (helpUrl != null)
+                if (!string.IsNullOrEmpty(helpUrl))
                 {
                     WebUtils.HttpLinkLauncher.OpenLink(helpUrl);
                 }
