@@ -25,8 +25,8 @@ namespace Autodesk.Revit.DB
         internal List<FailureMessage> Failures { get; } = new List<FailureMessage>();
 
         public string GetName() => _name;
-        public TransactionStatus GetStatus() { return Status; }
         private TransactionStatus Status { get; set; } = TransactionStatus.Uninitialized;
+        public TransactionStatus GetStatus() => Status;
 
         public FailureHandlingOptions GetFailureHandlingOptions() => _options;
         public void SetFailureHandlingOptions(FailureHandlingOptions options) { _options = options; }
