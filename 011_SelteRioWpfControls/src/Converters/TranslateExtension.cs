@@ -34,7 +34,6 @@ namespace SelteRio.Wpf.Controls.Converters
             set { _key = value; }
         }
 
-        [ConstructorArgument("postfix")]
         public string Postfix
         {
             get { return _postfix; }

@@ -17,9 +17,9 @@ namespace SelteRio.Wpf.Controls.CustomControls.CheckBoxes
 
         /// <summary>
         /// AffectsRender makes each change redraw the control so the bordered look follows the
-        /// state. It starts unchecked.
+        /// state; a binding on it is two-way unless set otherwise. It starts unchecked.
         /// </summary>
-        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(ToggleCheckboxWithBorder), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(ToggleCheckboxWithBorder), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         public bool IsChecked
         {
             get { return (bool)GetValue(IsCheckedProperty); }
