@@ -1,13 +1,8 @@
 using SelteRio.Revit.FramingExtensions4D;
 using SelteRio.Revit.FramingExtensions4D.FramingJoins;
-using SelteRio.Revit.FramingExtensions4D.UI.xaml;
-using SelteRio.Revit.FramingExtensions4D.UI.xaml.Infrastructure;
-using SelteRio.Revit.FramingExtensions4D.UI.xaml.Infrastructure.UI;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using TestStack.White;
-using TestStack.White.UIItems.WindowsUI;
 
 namespace SelteRio.Revit.FramingExtensions4D.Forms
 {

@@ -1,17 +1,9 @@
-using SelteRio.CommonControls.UI.WPF.Template.RibbonTemplate;
 using SelteRio.Revit.FramingExtensions4D;
-using SelteRio.Revit.FramingExtensions4D.UI.xaml;
-using SelteRio.Revit.FramingExtensions4D.UI.xaml.Infrastructure;
-using SelteRio.Revit.FramingExtensions4D.UI.xaml.Infrastructure.UI;
 using System.Windows;
 using System.Windows.Controls;
 using Autodesk.Revit.DB;
-using SelteRio.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningConfig;
-using SelteRio.Revit.FramingExtensions4D.Forms.SmartAssemblies.MeSettings;
 using Ac.Mui;
-using SelteRio.Utilities.Dimensioning.UI;
 using Autodesk.Revit.UI;
-using MessageBoxEx;
 
 
 

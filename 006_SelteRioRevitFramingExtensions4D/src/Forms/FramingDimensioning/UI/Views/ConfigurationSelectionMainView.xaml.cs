@@ -28,17 +28,16 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
 		}
 
         /// <summary>
-        /// Unsubscribes on every close so the view model keeps no reference to this window; the
-        /// cast requires the DataContext to be a ConfigurationSelectionMainViewModel.
+        /// Unsubscribes on every close so the view model keeps no reference to this window.
         /// </summary>
         private void ViewClosing(object sender, CancelEventArgs e)
         {
-            ((ConfigurationSelectionMainViewModel)DataContext).Close -= CloseView;
+            ((ViewModelBaseForDetails)DataContext).Close -= CloseView;
         }
 
         private void CloseView(bool result)
 		{
-			((ConfigurationSelectionMainViewModel)DataContext).Close -= CloseView;
+			((ViewModelBaseForDetails)DataContext).Close -= CloseView;
 			// Setting DialogResult applies only when the window was opened with ShowDialog.
 			this.DialogResult = result;
 			Close();

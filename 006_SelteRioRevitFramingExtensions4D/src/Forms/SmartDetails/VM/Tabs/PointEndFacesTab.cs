@@ -1,6 +1,5 @@
 using System;
 using System.Drawing.Imaging;
-using System.Runtime.Caching;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,7 +9,7 @@ using SelteRio.Wpf.Extensions.EventsHandlers.WeakAction;
 
 
 namespace SelteRio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
-{    public class PointEndFacesTab : MouseMoveChangeImageTabBase
+{    public class PointEndFacesTab : TreeViewTabProviderWithAddRemove
     {
         /// <summary>
         /// Declares the GDI DeleteObject function, which releases a GDI object handle such as a

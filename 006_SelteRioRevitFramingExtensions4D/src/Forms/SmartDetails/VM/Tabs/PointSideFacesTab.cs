@@ -1,6 +1,5 @@
 using System;
 using System.Drawing.Imaging;
-using System.Runtime.Caching;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -9,7 +8,7 @@ using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
 using SelteRio.Wpf.Extensions.EventsHandlers.WeakAction;
 
 namespace SelteRio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
-{    public class PointSideFacesTab : MouseMoveChangeImageTabBase
+{    public class PointSideFacesTab : TreeViewTabProviderWithAddRemove
     {
         /// <summary>
         /// Declares the GDI DeleteObject function, which releases a GDI object handle such as a

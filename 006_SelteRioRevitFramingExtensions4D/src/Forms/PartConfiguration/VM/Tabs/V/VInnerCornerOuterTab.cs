@@ -1,6 +1,5 @@
 using Ac.Mui;
 using SelteRio.CommonControls.UI.TreeConfiguration.Classes;
-using SelteRio.Wpf.Extensions.Enums;
 
 namespace SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.V
 {
