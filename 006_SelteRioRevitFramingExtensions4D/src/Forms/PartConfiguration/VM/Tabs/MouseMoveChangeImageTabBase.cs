@@ -38,6 +38,10 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
         {
         }
 
+        public MouseMoveChangeImageTabBase(WeakAction<TreeViewTabProviderWithAddRemove> addTabAction, WeakAction<TreeViewTabProviderWithAddRemove> removeTabAction, WeakFunc<bool> canAddTab, WeakFunc<bool> canRemoveTab) : base(addTabAction, removeTabAction, canAddTab, canRemoveTab)
+        {
+        }
+
         /// <summary>
         /// Derived constructors call this only after setting BaseImagePath and BaseImageName.
         /// Calling it earlier would build paths from empty strings.

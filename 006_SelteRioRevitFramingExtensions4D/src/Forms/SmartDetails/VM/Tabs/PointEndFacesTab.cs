@@ -5,11 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using SelteRio.CommonControls.UI.TreeConfiguration.Classes;
 using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
+using SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using SelteRio.Wpf.Extensions.EventsHandlers.WeakAction;
 
 
 namespace SelteRio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
-{    public class PointEndFacesTab : TreeViewTabProviderWithAddRemove
+{    public class PointEndFacesTab : MouseMoveChangeImageTabBase
     {
         /// <summary>
         /// Declares the GDI DeleteObject function, which releases a GDI object handle such as a

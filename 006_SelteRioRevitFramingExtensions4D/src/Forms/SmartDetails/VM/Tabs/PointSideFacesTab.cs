@@ -5,10 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using SelteRio.CommonControls.UI.TreeConfiguration.Classes;
 using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
+using SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using SelteRio.Wpf.Extensions.EventsHandlers.WeakAction;
 
 namespace SelteRio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
-{    public class PointSideFacesTab : TreeViewTabProviderWithAddRemove
+{    public class PointSideFacesTab : MouseMoveChangeImageTabBase
     {
         /// <summary>
         /// Declares the GDI DeleteObject function, which releases a GDI object handle such as a
