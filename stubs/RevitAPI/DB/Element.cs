@@ -36,6 +36,13 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => _typeId;
         public void SetTypeId(ElementId typeId) { _typeId = typeId; }
+
+        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
+
+        // Extensible storage: the ids of the schemas whose data the element carries.
+        private readonly List<Guid> _entitySchemaGuids = new List<Guid>();
+        public IList<Guid> GetEntitySchemaGuids() => _entitySchemaGuids.ToList();
+        public void AddEntitySchemaGuid(Guid schemaGuid) { _entitySchemaGuids.Add(schemaGuid); }
     }
 
     public class ElementType : Element
