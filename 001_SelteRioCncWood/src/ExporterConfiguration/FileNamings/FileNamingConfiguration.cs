@@ -1,11 +1,6 @@
 using SelteRio.BimCore.Models.NamingPartInfo;
 using SelteRio.BimCore.Models.Parameters;
 using SelteRio.CommonControls.UI.ItemsSelection;
-using SelteRio.CncWood.Service.CncWoodProverImplementations;
-using SelteRio.Utilities.Comparers;
-using SelteRio.CncWood.Utils;
-using SelteRio.ElementExtentions.ElementDimensions;
-using SelteRio.ElementExtentions.ParametersReading;
 using SelteRio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRules;
 using SelteRio.Utilities;
 using SelteRio.Wpf.Extensions.Base;
@@ -28,6 +23,8 @@ namespace SelteRio.CncWood.ExporterConfiguration.FileNamings
 
         [XmlIgnore]
         private ComboBoxViewModel<IParamInfo> _splitByParameterVM;
+
+        private bool _overrideDefaultsEnabled = true;
 
         public NamingRuleByParameter FileNamingByParams { get; set; } = new NamingRuleByParameter();
         public NamingRuleByParameter FolderNamingByParams { get; set; } = new NamingRuleByParameter();
@@ -56,6 +53,13 @@ namespace SelteRio.CncWood.ExporterConfiguration.FileNamings
         {
             get => _splitByParameterVM;
             set => SetProperty(ref _splitByParameterVM, value);
+        }
+
+        [XmlIgnore]
+        public bool OverrideDefaultsEnabled
+        {
+            get { return _overrideDefaultsEnabled; }
+            set { SetProperty(ref _overrideDefaultsEnabled, value); }
         }
 
         #endregion

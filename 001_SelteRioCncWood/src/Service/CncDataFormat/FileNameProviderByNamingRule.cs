@@ -3,7 +3,6 @@ using SelteRio.CncUtils.Model.FileNamimg.Providers;
 using SelteRio.CncWood.Service.Frame.LayeredFrame.Parsed;
 using SelteRio.ElementExtentions;
 using SelteRio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRules;
-using SelteRio.Revit.FramingExtensions4D.LibraryElements;
 using SelteRio.Utilities;
 using Autodesk.Revit.DB;
 using System.Collections.Generic;

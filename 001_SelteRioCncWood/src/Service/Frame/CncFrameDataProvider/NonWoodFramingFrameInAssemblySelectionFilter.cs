@@ -1,7 +1,6 @@
 using SelteRio.CollectionExtensions;
 using SelteRio.ElementExtentions;
 using SelteRio.ElementUtils;
-using SelteRio.Licensing;
 using SelteRio.Revit.FramingExtensions4D.Classes.Assembly.Persistance;
 using SelteRio.Revit.FramingExtensions4D.Classes.Selection;
 using Autodesk.Revit.DB;
