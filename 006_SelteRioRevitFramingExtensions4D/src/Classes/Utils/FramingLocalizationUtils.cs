@@ -1,4 +1,3 @@
-using System.Reflection;
 using Ac.Mui;
 
 namespace SelteRio.Revit.FramingExtensions4D.Classes.Utils
@@ -12,7 +11,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Utils
     {
         public static string GetString(string code, string defaultValue)
         {
-            return Localization.GetString(Assembly.GetExecutingAssembly(), code, defaultValue, null, false, false);
+            return Localization.GetString(System.Reflection.Assembly.GetExecutingAssembly(), code, defaultValue, null, false, false);
         }
     }
 }
