@@ -41,6 +41,9 @@ namespace Autodesk.Revit.DB
     public class ElementType : Element
     {
         public string FamilyName { get; set; }
+
+        // The stand-in renders no model: the preview is a blank image of the asked size.
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }
 
     public class FamilySymbol : ElementType { }

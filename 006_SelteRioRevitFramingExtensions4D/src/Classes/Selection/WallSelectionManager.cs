@@ -1,6 +1,3 @@
-using SelteRio.Revit.FramingDimensioning.Classes.Helpers;
-using SelteRio.Revit.FramingDimensioning.GLOBAL_STATES;
-using SelteRio.Revit.FramingDimensioning.Services.Layers;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;

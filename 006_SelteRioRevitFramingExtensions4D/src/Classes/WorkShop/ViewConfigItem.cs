@@ -15,9 +15,9 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.WorkShop
             {
                 if (view != null && !string.IsNullOrWhiteSpace(viewNamePrefix + name))
                 {
+                    var newName = name;
                     if (tryToSetOtherNameIfFailedToSetPassedOne)
                     {
-                        var newName = name;
                         var workingNewName = newName;
                         // Trailing digits are stripped so variants replace the old number rather
                         // than append to it. For example, "Section 3" becomes "Section " and then
@@ -47,10 +47,9 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.WorkShop
                     }
                     else
                         view.SetViewName(viewNamePrefix + name);
-                    // A numbered variant counts as a failure too, because the check is against the
-                    // requested name, so the warning is logged and false is returned even though
-                    // the view got a usable name.
-                    if (view.GetViewName() != viewNamePrefix + name)
+                    // The check is against the name last given, so a numbered variant that the view
+                    // took counts as set.
+                    if (view.GetViewName() != viewNamePrefix + newName)
                     {
                         if (addErrorsToLog)
                             AssemblyErrorLoger.Log(ReportItemType.ErrorAssembly, view, string.Format(SmartAssembliesML.GetString(SmartAssemblies.warnSettingAssemblyViewNameFailed), viewNamePrefix + name));

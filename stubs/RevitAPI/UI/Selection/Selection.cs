@@ -1,6 +1,7 @@
 // Stand-in of the host API's selection. There is no user here: a pick offers every element of
 // the document, in id order, to the ISelectionFilter, as the host does while the cursor moves,
-// and takes those it allows; no allowed element cancels the pick as the user would.
+// and takes those it allows (for a pick of references, also asking AllowReference, which the host
+// does not ask when whole elements are picked); no allowed element cancels the pick as the user would.
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -32,7 +33,7 @@ namespace Autodesk.Revit.UI.Selection
             var picked = _document.Elements.OrderBy(e => e.Id)
                 .Where(e => filter == null || filter.AllowElement(e))
                 .Select(e => new Reference(e))
-                .Where(r => filter == null || filter.AllowReference(r, null))
+                .Where(r => filter == null || objectType == ObjectType.Element || filter.AllowReference(r, null))
                 .ToList();
             if (picked.Count == 0)
                 throw new OperationCanceledException("The pick was cancelled.");

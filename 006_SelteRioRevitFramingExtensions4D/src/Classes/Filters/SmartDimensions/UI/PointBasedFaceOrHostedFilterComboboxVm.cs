@@ -3,6 +3,7 @@ using SelteRio.CommonControls.UI;
 using SelteRio.CommonControls.UI.DisplayModel;
 using SelteRio.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
 using System.Windows;
+using Localization = Ac.Mui.Localization;
 
 namespace SelteRio.Revit.FramingExtensions4D.Classes.Filters.SmartDimensions.UI
 {

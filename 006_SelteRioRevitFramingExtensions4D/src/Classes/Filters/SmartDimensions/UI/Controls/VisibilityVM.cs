@@ -110,12 +110,14 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Filters.SmartDimensions.UI.
         }
 
         /// <summary>
-        /// Shallow copy that also carries the lock flag and the current PropertyChanged
+        /// Shallow copy that also carries the lock flag; it starts with no PropertyChanged
         /// subscribers.
         /// </summary>
         public VisibilityVM GetCopy()
         {
-            return (VisibilityVM)MemberwiseClone();
+            var copy = (VisibilityVM)MemberwiseClone();
+            copy.PropertyChanged = null;
+            return copy;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Framing.Update.TopBottomPla
         {
             // The plane is moved along the normal by distance: origin (0,0,0), normal (1,0,0) and
             // distance 2 put it at (2,0,0).
-            return new EndLengthen(normal, origin + normal * distance, EndLengthenType.ExternallyLengthenedByOtherElements);
+            return new EndLengthen(normal, origin + normal * distance, EndLengthenType.ExternallyLengthenedByOtherElements) { Settings = endLengthen?.Settings };
         }
         public void SetSetting<T>(string key, T value)
         {

@@ -1,0 +1,24 @@
+using System;
+using Ac.Revit.Framing4D.UI.ViewModels;
+using SelteRio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
+using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
+using Xunit;
+
+namespace SelteRio.Tests.FramingExtensions;
+
+public class FrameConfigurationBaseTests
+{
+    [Fact]
+    public void NoneEntryIsNamedByTheDescription()
+    {
+        var none = FrameConfigurationBase.GetNone();
+
+        Assert.Equal(("None", "None", "-1", ConfigurationType.NONE), (none.Name, none.DisplayName, none.Guid, none.Ct));
+    }
+
+    [Fact]
+    public void ValueWithoutDescriptionGivesItsName()
+    {
+        Assert.Equal("Monday", EnumHellper.GetDescription(DayOfWeek.Monday));
+    }
+}
