@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public enum WallKind { Unknown = -1, Basic = 0, Curtain = 1, Stacked = 2 }
 
-    public class Wall : Element { }
+    public class Wall : HostObject { }
 
     public class WallType : HostObjAttributes
     {
