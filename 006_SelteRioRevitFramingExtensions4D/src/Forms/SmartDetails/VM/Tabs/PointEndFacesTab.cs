@@ -1,5 +1,6 @@
 using System;
 using System.Drawing.Imaging;
+using System.Runtime.Caching;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
