@@ -37,6 +37,8 @@ namespace Autodesk.Revit.DB
 
         public IEnumerable<Element> Elements => _elements.Values;
 
+        public ProjectInfo ProjectInformation => _elements.Values.OfType<ProjectInfo>().FirstOrDefault();
+
         public Category GetCategory(BuiltInCategory builtInCategory)
         {
             if (!_categories.TryGetValue(builtInCategory, out var category))

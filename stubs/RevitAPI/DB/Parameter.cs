@@ -22,15 +22,18 @@ namespace Autodesk.Revit.DB
     {
         public Definition(string name) { Name = name; }
         public string Name { get; }
+        internal ForgeTypeId DataType { get; set; }
+        public ForgeTypeId GetDataType() => DataType;
     }
 
     public class Parameter
     {
         private object _value;
 
-        public Parameter(string name, StorageType storageType, object value = null, BuiltInParameter builtIn = BuiltInParameter.INVALID)
+        public Parameter(string name, StorageType storageType, object value = null, BuiltInParameter builtIn = BuiltInParameter.INVALID,
+            ForgeTypeId dataType = null)
         {
-            Definition = new Definition(name);
+            Definition = new Definition(name) { DataType = dataType ?? (storageType == StorageType.String ? SpecTypeId.String.Text : new ForgeTypeId()) };
             StorageType = storageType;
             BuiltInParameter = builtIn;
             _value = value;

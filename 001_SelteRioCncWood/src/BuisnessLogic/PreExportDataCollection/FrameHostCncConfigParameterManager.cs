@@ -8,7 +8,6 @@ namespace SelteRio.CncWood.BuisnessLogic.PreExportDataCollection
     using SelteRio.Revit.Extentions.InsertElements.ByCategory.RulesConfiguration;
     using SelteRio.Utilities;
     using Autodesk.Revit.DB;
-    using Prism.Mvvm;
 
     /// <summary>
     /// Checks whether the host types of one category carry a non-blank "CNC Export Configuration"

@@ -1,0 +1,7 @@
+namespace SelteRio.Repository.Data.Factory.Interfaces
+{
+    public interface IFactory<T>
+    {
+        T Construct();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelteRio.Common.ValueProviders.Interfaces
+{
+    public interface IProvider<T>
+    {
+        T Provide();
+    }
+}
