@@ -36,11 +36,21 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => _typeId;
         public void SetTypeId(ElementId typeId) { _typeId = typeId; }
+
+        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
+
+        // Extensible storage: the ids of the schemas whose data the element carries.
+        private readonly List<Guid> _entitySchemaGuids = new List<Guid>();
+        public IList<Guid> GetEntitySchemaGuids() => _entitySchemaGuids.ToList();
+        public void AddEntitySchemaGuid(Guid schemaGuid) { _entitySchemaGuids.Add(schemaGuid); }
     }
 
     public class ElementType : Element
     {
         public string FamilyName { get; set; }
+
+        // The stand-in renders no model: the preview is a blank image of the asked size.
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }
 
     public class FamilySymbol : ElementType { }

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing.Imaging;
-using System.Runtime.Caching;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using SelteRio.CommonControls.UI.TreeConfiguration.Classes;
 using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
+using SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using SelteRio.Wpf.Extensions.EventsHandlers.WeakAction;
 
 
