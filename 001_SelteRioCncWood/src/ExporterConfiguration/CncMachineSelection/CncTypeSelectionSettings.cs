@@ -1,6 +1,7 @@
 using SelteRio.ElementExtentions.StorageClasses.CNC.DataClasses;
 using SelteRio.Repository.Repositories.Implementations;
 using SelteRio.Repository.Repositories.Interfaces;
+using SelteRio.Utilities;
 using AppDomainUtils = SelteRio.Utilities.AppDomainUtils;
 
 namespace SelteRio.CncWood.ExporterConfiguration.CncMachineSelection;

@@ -1,6 +1,8 @@
 using SelteRio.BimCore.Models.NamingPartInfo;
 using SelteRio.BimCore.Models.Parameters;
 using SelteRio.CommonControls.UI.ItemsSelection;
+using SelteRio.Utilities.Comparers;
+using SelteRio.CncWood.Utils;
 using SelteRio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRules;
 using SelteRio.Utilities;
 using SelteRio.Wpf.Extensions.Base;

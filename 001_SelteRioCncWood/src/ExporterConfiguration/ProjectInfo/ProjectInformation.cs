@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using SelteRio.CncWood.Utils;
+using SelteRio.CommonControls.UI.ItemsSelection;
 using SelteRio.BimCore.Models.Parameters;
 using SelteRio.ElementExtentions;
 using SelteRio.ElementExtentions.StorageClasses.CNC.DataClasses;
