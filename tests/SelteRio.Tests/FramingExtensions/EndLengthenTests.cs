@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Autodesk.Revit.DB;
 using SelteRio.Revit.FramingExtensions4D.Classes.DataClasses.Opening;
@@ -21,8 +22,8 @@ public class EndLengthenTests
 
         var back = (AdditionalSerializableSettingsBase)serializer.Deserialize(new StringReader(xml.ToString()));
 
-        Assert.Equal(2.5, back.GetSerializedSetting<double>("offset"));
-        Assert.Equal("miter", back.GetSerializedSetting<string>("name"));
+        Assert.Equal(end.Settings.SerializedSettings.Select(s => (s.Key, s.Value)), back.SerializedSettings.Select(s => (s.Key, s.Value)));
+        Assert.Contains(">2.5<", back.SerializedSettings[0].Value);
     }
 
     [Fact]
@@ -34,6 +35,6 @@ public class EndLengthenTests
         var moved = EndLengthen.CreateOrSetToPoint(end, XYZ.Zero, XYZ.BasisX, 2);
 
         Assert.True(moved.Plane.Origin.IsAlmostEqualTo(new XYZ(2, 0, 0)));
-        Assert.Equal(2.5, moved.Settings.GetSerializedSetting<double>("offset"));
+        Assert.Same(end.Settings, moved.Settings);
     }
 }

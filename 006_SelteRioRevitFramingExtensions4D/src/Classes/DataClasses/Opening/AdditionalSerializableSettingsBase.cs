@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Xml.Serialization;
 
 namespace SelteRio.Revit.FramingExtensions4D.Classes.DataClasses.Opening
@@ -19,18 +18,6 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.DataClasses.Opening
             new XmlSerializer(typeof(T)).Serialize(writer, value);
             SerializedSettings.RemoveAll(s => s.Key == key);
             SerializedSettings.Add(new SerializedSetting { Key = key, Value = writer.ToString() });
-        }
-
-        /// <summary>
-        /// The value stored under the key; the type's default when there is none.
-        /// </summary>
-        public T GetSerializedSetting<T>(string key)
-        {
-            var setting = SerializedSettings.FirstOrDefault(s => s.Key == key);
-            if (setting == null)
-                return default;
-            using var reader = new StringReader(setting.Value);
-            return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
         }
     }
 
