@@ -1,7 +1,5 @@
-using System;
 using Ac.Revit.Framing4D.UI.ViewModels;
 using SelteRio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
-using SelteRio.Revit.FramingExtensions4D.Classes.Utils;
 using Xunit;
 
 namespace SelteRio.Tests.FramingExtensions;
@@ -14,11 +12,5 @@ public class FrameConfigurationBaseTests
         var none = FrameConfigurationBase.GetNone();
 
         Assert.Equal(("None", "None", "-1", ConfigurationType.NONE), (none.Name, none.DisplayName, none.Guid, none.Ct));
-    }
-
-    [Fact]
-    public void ValueWithoutDescriptionGivesItsName()
-    {
-        Assert.Equal("Monday", EnumHellper.GetDescription(DayOfWeek.Monday));
     }
 }

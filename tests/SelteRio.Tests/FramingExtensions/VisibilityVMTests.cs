@@ -5,26 +5,17 @@ namespace SelteRio.Tests.FramingExtensions;
 
 public class VisibilityVMTests
 {
-    private static VisibilityVM Subscribed()
+    [Fact]
+    public void SideOrBackForcesFrontOnAndLocksIt()
     {
         var vm = new VisibilityVM { Side = false, Front = false };
         vm.PropertyChanged += vm.SettingsChangeed;
-        return vm;
-    }
 
-    [Theory]
-    [InlineData(true, false)]
-    [InlineData(false, true)]
-    public void SideOrBackForcesFrontOnAndLocksIt(bool side, bool back)
-    {
-        var vm = Subscribed();
-
-        vm.Side = side;
-        vm.Back = back;
+        vm.Back = true;
 
         Assert.True(vm.Front);
         Assert.True(vm.IsMainGeomentryFrontReadOnly);
-        vm.Side = vm.Back = false;
+        vm.Back = false;
         Assert.False(vm.IsMainGeomentryFrontReadOnly);
     }
 

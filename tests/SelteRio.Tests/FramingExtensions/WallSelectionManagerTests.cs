@@ -5,6 +5,8 @@ using Xunit;
 
 namespace SelteRio.Tests.FramingExtensions;
 
+// The categories come from GLOBAL_STATE, which other tests set.
+[Collection("AppDomain values")]
 public class WallSelectionManagerTests
 {
     [Fact]
