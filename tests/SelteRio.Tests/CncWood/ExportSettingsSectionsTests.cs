@@ -7,6 +7,7 @@ using SelteRio.CncWood.BuisnessLogic.Providers;
 using SelteRio.CncWood.ExporterConfiguration.OrderFramesBy;
 using SelteRio.CncWood.ExporterConfiguration.ProjectInfo;
 using SelteRio.ElementExtentions;
+using SelteRio.ElementExtentions.ParametersReading;
 using SelteRio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
 using Xunit;
 

@@ -3,6 +3,7 @@ using SelteRio.BimCore.Models.Parameters;
 using SelteRio.CommonControls.UI.ItemsSelection;
 using SelteRio.Utilities.Comparers;
 using SelteRio.CncWood.Utils;
+using SelteRio.ElementExtentions.ParametersReading;
 using SelteRio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRules;
 using SelteRio.Utilities;
 using SelteRio.Wpf.Extensions.Base;

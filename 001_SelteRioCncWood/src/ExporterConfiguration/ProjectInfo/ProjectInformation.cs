@@ -3,7 +3,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using SelteRio.CncWood.Utils;
 using SelteRio.CommonControls.UI.ItemsSelection;
-using SelteRio.BimCore.Models.Parameters;
+using SelteRio.ElementExtentions.ParametersReading;
 using SelteRio.ElementExtentions;
 using SelteRio.ElementExtentions.StorageClasses.CNC.DataClasses;
 using SelteRio.Utilities.Comparers;

@@ -3,6 +3,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using SelteRio.BimCore.Models.Parameters;
 using SelteRio.ElementExtentions;
+using SelteRio.ElementExtentions.ParametersReading;
 
 namespace SelteRio.CncUtils.BuisnessLogic.Providers
 {

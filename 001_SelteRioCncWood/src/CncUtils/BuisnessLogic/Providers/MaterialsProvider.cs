@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using SelteRio.BimCore.Models.Parameters;
 using SelteRio.ElementExtentions;
+using SelteRio.ElementExtentions.ParametersReading;
 
 namespace SelteRio.CncUtils.BuisnessLogic.Providers
 {

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using SelteRio.BimCore.Models.Parameters;
 
-namespace SelteRio.BimCore.Models.Parameters
+namespace SelteRio.ElementExtentions.ParametersReading
 {
     /// <summary>
     /// A parameter known by its name, as chosen in the settings and saved with them.
