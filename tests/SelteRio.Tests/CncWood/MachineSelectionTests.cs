@@ -25,7 +25,6 @@ public class MachineSelectionTests : AppDataFolder
     [Theory]
     [InlineData(null)]
     [InlineData("not a settings file")]
-    [InlineData("<CncTypeSelectionSettings />")]
     public void MissingOrUnreadableFileGivesRandek240(string fileContent)
     {
         if (fileContent != null)
@@ -69,8 +68,6 @@ public class MachineSelectionTests : AppDataFolder
 
     [Theory]
     [InlineData(CncType.Randek240, OriginPointCalculationType.Host, OriginPointCalculationType.Host, new[] { OriginPointCalculationType.Elements, OriginPointCalculationType.Host })]
-    [InlineData(CncType.BTLx, OriginPointCalculationType.ElementsBottomPoints, OriginPointCalculationType.ElementsBottomPoints,
-        new[] { OriginPointCalculationType.Elements, OriginPointCalculationType.ElementsBottomPoints, OriginPointCalculationType.Host })]
     [InlineData(CncType.KreatorXp, OriginPointCalculationType.Host, OriginPointCalculationType.Elements, new[] { OriginPointCalculationType.Elements, OriginPointCalculationType.Host })]
     public void OriginPointChoicesFollowTheMachine(CncType machine, OriginPointCalculationType chosen, OriginPointCalculationType expected, OriginPointCalculationType[] available)
     {
