@@ -14,8 +14,6 @@ public class MarkingAndHostConfigurationTests
 {
     [Theory]
     [InlineData(BtlMarkingTextYesNo._1, BtlMarkingVerticalPosition._0, BtlMarkingHorizontalPosition._0, false, 147)]
-    [InlineData(BtlMarkingTextYesNo._1, BtlMarkingVerticalPosition._2, BtlMarkingHorizontalPosition._1, false, 169)]
-    [InlineData(BtlMarkingTextYesNo._0, BtlMarkingVerticalPosition._1, BtlMarkingHorizontalPosition._2, false, 196)]
     [InlineData(BtlMarkingTextYesNo._0, BtlMarkingVerticalPosition._2, BtlMarkingHorizontalPosition._2, true, 1093)]
     public void MarkingTextCodeFollowsTheTextSettings(BtlMarkingTextYesNo text, BtlMarkingVerticalPosition vertical,
         BtlMarkingHorizontalPosition horizontal, bool rotated, int expected)

@@ -45,7 +45,6 @@ public class CncTypeSelectionMainViewModel : ViewModelBaseWithUIValidation
 
     private void Ok()
     {
-        _settings ??= _repository.Load();
         _settings.CncMachineSettings.CncMachine = SelectedMachine;
         _repository.Save(_settings);
         CloseView(true);
