@@ -10,6 +10,8 @@ using Xunit;
 
 namespace SelteRio.Tests.CncWood;
 
+// The assembly filter takes the framed hosts from GLOBAL_STATE, which other tests set.
+[Collection("GLOBAL_STATE")]
 public class FrameSelectionTests
 {
     private readonly Document _doc = new Document();
