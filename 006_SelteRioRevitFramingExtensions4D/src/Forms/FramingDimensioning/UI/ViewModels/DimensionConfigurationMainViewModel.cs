@@ -5,8 +5,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
     public class DimensionConfigurationMainViewModel : ViewModelBaseForDetails
     {
         /// <summary>
-        /// Called once by the window when it has loaded. The configuration sections bring their
-        /// own data, so there is nothing of its own to read yet.
+        /// Called once by the window when it has loaded; the view model holds nothing to read.
         /// </summary>
         public void Load()
         {

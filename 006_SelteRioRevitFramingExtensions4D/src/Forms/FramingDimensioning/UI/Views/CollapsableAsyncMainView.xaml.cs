@@ -49,7 +49,9 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
         /// <param name="title">Title shown while the window is expanded</param>
 		public CollapsableAsyncMainView(AsyncMainViewModel viewModel,string title = null)
 		{
-            _title = title;
+            // Window.Title takes no null; the window opens expanded, so it shows the title.
+            _title = title ?? string.Empty;
+            Title = _title;
 
             SelteRio.Wpf.Preload.Preloader.Load();
             this.InitializeComponent();

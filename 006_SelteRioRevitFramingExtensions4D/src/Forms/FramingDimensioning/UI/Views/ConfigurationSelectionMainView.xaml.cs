@@ -28,16 +28,17 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
 		}
 
         /// <summary>
-        /// Unsubscribes on every close so the view model keeps no reference to this window.
+        /// Unsubscribes on every close so the view model keeps no reference to this window; the
+        /// cast requires the DataContext to be a ConfigurationSelectionMainViewModel.
         /// </summary>
         private void ViewClosing(object sender, CancelEventArgs e)
         {
-            ((ViewModelBaseForDetails)DataContext).Close -= CloseView;
+            ((ConfigurationSelectionMainViewModel)DataContext).Close -= CloseView;
         }
 
         private void CloseView(bool result)
 		{
-			((ViewModelBaseForDetails)DataContext).Close -= CloseView;
+			((ConfigurationSelectionMainViewModel)DataContext).Close -= CloseView;
 			// Setting DialogResult applies only when the window was opened with ShowDialog.
 			this.DialogResult = result;
 			Close();
