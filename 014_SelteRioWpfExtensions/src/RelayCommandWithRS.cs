@@ -4,22 +4,16 @@ using System.Windows.Input;
 namespace SelteRio.Wpf.Extensions.Base
 {
     /// <summary>
-    /// Command that runs an action with the command parameter. Its CanExecuteChanged is WPF's
-    /// RequerySuggested, so bound buttons re-ask CanExecute whenever WPF requeries commands.
+    /// Command that runs an action with the command parameter; it can always run. Its
+    /// CanExecuteChanged is WPF's RequerySuggested (the RS of its name).
     /// </summary>
     public class RelayCommandWithRS : ICommand
     {
         private readonly Action<object> _execute;
-        private readonly Predicate<object> _canExecute;
 
-        public RelayCommandWithRS(Action<object> execute) : this(execute, null)
-        {
-        }
-
-        public RelayCommandWithRS(Action<object> execute, Predicate<object> canExecute)
+        public RelayCommandWithRS(Action<object> execute)
         {
             _execute = execute;
-            _canExecute = canExecute;
         }
 
         public event EventHandler CanExecuteChanged
@@ -30,7 +24,7 @@ namespace SelteRio.Wpf.Extensions.Base
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute(parameter);
+            return true;
         }
 
         public void Execute(object parameter)
