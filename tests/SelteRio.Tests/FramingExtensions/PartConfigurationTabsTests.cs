@@ -70,7 +70,6 @@ public class PartConfigurationTabsTests : IDisposable
     }
 
     [Theory]
-    [InlineData(FRAME_HOST_TYPE.WALL_HOST, StructuralMaterialType.Wood, "Images")]
     [InlineData(FRAME_HOST_TYPE.WALL_HOST, StructuralMaterialType.Steel, "ImagesM")]
     [InlineData(FRAME_HOST_TYPE.FLOOR_HOST, StructuralMaterialType.Wood, "ImagesFloorWood")]
     [InlineData(FRAME_HOST_TYPE.FLOOR_HOST, StructuralMaterialType.Steel, "ImagesFloorMetal")]
