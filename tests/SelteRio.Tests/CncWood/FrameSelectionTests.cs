@@ -11,7 +11,7 @@ using Xunit;
 namespace SelteRio.Tests.CncWood;
 
 // The assembly filter takes the framed hosts from GLOBAL_STATE, which other tests set.
-[Collection("GLOBAL_STATE")]
+[Collection("AppDomain values")]
 public class FrameSelectionTests
 {
     private readonly Document _doc = new Document();

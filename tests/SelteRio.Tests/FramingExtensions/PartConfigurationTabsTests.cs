@@ -1,17 +1,18 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB.Structure;
+using SelteRio.CommonControls.UI.TreeConfiguration.Classes;
 using SelteRio.Revit.FramingExtensions4D;
 using SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.View;
 using SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc;
 using SelteRio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Layout;
 using SelteRio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs;
+using SelteRio.Wpf.Extensions.EventsHandlers.WeakAction;
 using Xunit;
 
 namespace SelteRio.Tests.FramingExtensions;
 
-// The tabs read the tool's host and material from GLOBAL_STATE and their captions through the
-// desired language: these tests set GLOBAL_STATE and put it back.
+// The tabs read the tool's host and material from GLOBAL_STATE: these tests set it and put it back.
 [Collection("AppDomain values")]
 public class PartConfigurationTabsTests : IDisposable
 {
@@ -84,26 +85,42 @@ public class PartConfigurationTabsTests : IDisposable
     }
 
     [Fact]
-    public void BuilderTabCarriesItsTagNamePictureAndData()
+    public void BuilderTabCarriesItsTagNamePictureDataAndActions()
     {
+        var added = new List<TreeViewTabProviderWithAddRemove>();
+        var removed = new List<TreeViewTabProviderWithAddRemove>();
         var data = new object();
 
         var tab = AddRemoveConfigurationTabBuilder.InitNew()
             .SetTagName("SidingNailing")
             .SetDisplayName("Siding")
             .SetTabInnerImage("siding.png")
+            .SetAddTabAction(new WeakAction<TreeViewTabProviderWithAddRemove>(added.Add))
+            .SetRemoveTabAction(new WeakAction<TreeViewTabProviderWithAddRemove>(removed.Add))
             .SetDataContext(data)
             .Build();
+        tab.AddTabCommand.Execute(null);
+        tab.RemoveTabCommand.Execute(null);
 
         Assert.Equal(("SidingNailing", "Siding", "siding.png", false), (tab.TAG, tab.DisplayName, tab.TabInnerImage, tab.TabOutterImageVisible));
         Assert.Same(data, tab.Data);
+        Assert.Same(tab, Assert.Single(added));
+        Assert.Same(tab, Assert.Single(removed));
     }
 
     [Fact]
-    public void SmartDetailsTabShowsItsPicture()
+    public void AddAndRemoveRunOnTheTabWhenAllowed()
     {
-        var tab = new PointEndFacesTab(null, null, null, null);
+        var removed = new List<TreeViewTabProviderWithAddRemove>();
+        var tab = new PointEndFacesTab(null, new WeakAction<TreeViewTabProviderWithAddRemove>(removed.Add),
+            new WeakFunc<bool>(() => true), new WeakFunc<bool>(() => removed.Count == 0));
 
+        Assert.False(tab.AddTabCommand.CanExecute(null));
+        Assert.True(tab.RemoveTabCommand.CanExecute(null));
+        tab.RemoveTabCommand.Execute(null);
+
+        Assert.Same(tab, Assert.Single(removed));
+        Assert.False(tab.RemoveTabCommand.CanExecute(null));
         Assert.EndsWith("Forms\\SmartDetails\\Resources\\Images\\Tabs\\PointEndFacesTree_Tab1_2D_X.png", tab.TabInnerImage);
     }
 }
