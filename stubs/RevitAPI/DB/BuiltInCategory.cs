@@ -7,16 +7,12 @@ namespace Autodesk.Revit.DB
         OST_Walls = -2000011,
         OST_Floors = -2000032,
         OST_Roofs = -2000035,
-        OST_Doors = -2000023,
-        OST_Windows = -2000014,
         OST_GenericModel = -2000151,
         OST_ProjectInformation = -2000235,
         OST_Assemblies = -2000267,
-        OST_Parts = -2000269,
         OST_StructuralFraming = -2001320,
         OST_StructuralColumns = -2001330,
         OST_StructuralTruss = -2001336,
-        OST_StructConnections = -2001382,
     }
 
     public class Category
@@ -31,8 +27,5 @@ namespace Autodesk.Revit.DB
         public ElementId Id { get; }
         public string Name { get; }
         public BuiltInCategory BuiltInCategory { get; }
-
-        public static Category GetCategory(Document document, BuiltInCategory builtInCategory) =>
-            document.GetCategory(builtInCategory);
     }
 }

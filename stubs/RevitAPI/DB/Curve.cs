@@ -3,14 +3,9 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public abstract class GeometryObject { }
-
-    public abstract class Curve : GeometryObject
+    public abstract class Curve
     {
         public abstract XYZ GetEndPoint(int index);
-        public abstract double Length { get; }
-        public bool IsBound => true;
-        public abstract XYZ Evaluate(double parameter, bool normalized);
     }
 
     public class Line : Curve
@@ -27,14 +22,7 @@ namespace Autodesk.Revit.DB
             return new Line(start, end);
         }
 
-        public XYZ Direction => (_end - _start).Normalize();
-        public XYZ Origin => _start;
-        public override double Length => _start.DistanceTo(_end);
-
         public override XYZ GetEndPoint(int index) =>
             index == 0 ? _start : index == 1 ? _end : throw new ArgumentOutOfRangeException(nameof(index));
-
-        public override XYZ Evaluate(double parameter, bool normalized) =>
-            _start + (_end - _start) * (normalized ? parameter : parameter / Length);
     }
 }

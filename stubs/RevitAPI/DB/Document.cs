@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
         private long _nextId = 1000;
 
         public string Title { get; set; } = "Project";
-        public string PathName { get; set; } = "";
         internal Transaction OpenTransaction { get; set; }
 
         public T Add<T>(T element, BuiltInCategory category = BuiltInCategory.INVALID) where T : Element
@@ -32,14 +31,11 @@ namespace Autodesk.Revit.DB
         public Element GetElement(string uniqueId) =>
             _elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
 
-        public ICollection<ElementId> Delete(ElementId id) =>
-            _elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
-
-        public IEnumerable<Element> Elements => _elements.Values;
+        internal IEnumerable<Element> Elements => _elements.Values;
 
         public ProjectInfo ProjectInformation => _elements.Values.OfType<ProjectInfo>().FirstOrDefault();
 
-        public Category GetCategory(BuiltInCategory builtInCategory)
+        private Category GetCategory(BuiltInCategory builtInCategory)
         {
             if (!_categories.TryGetValue(builtInCategory, out var category))
                 _categories[builtInCategory] = category = new Category(builtInCategory, builtInCategory.ToString().Replace("OST_", ""));

@@ -14,8 +14,7 @@ namespace Autodesk.Revit.DB
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
         public string UniqueId { get; internal set; }
         public virtual string Name { get; set; }
-        public Category Category { get; set; }
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+        public Category Category { get; internal set; }
         public ParameterSet Parameters => new ParameterSet(_parameters);
 
         public Parameter AddParameter(Parameter parameter)
@@ -31,9 +30,6 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(BuiltInParameter parameterId) =>
             _parameters.FirstOrDefault(p => p.BuiltInParameter == parameterId);
 
-        public IList<Parameter> GetParameters(string name) =>
-            _parameters.Where(p => p.Definition.Name == name).ToList();
-
         public ElementId GetTypeId() => _typeId;
         public void SetTypeId(ElementId typeId) { _typeId = typeId; }
 
@@ -47,8 +43,6 @@ namespace Autodesk.Revit.DB
 
     public class ElementType : Element
     {
-        public string FamilyName { get; set; }
-
         // The stand-in renders no model: the preview is a blank image of the asked size.
         public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }

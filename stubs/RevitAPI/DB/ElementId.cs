@@ -8,7 +8,6 @@ namespace Autodesk.Revit.DB
         public static ElementId InvalidElementId => new ElementId(-1);
 
         public ElementId(long id) { Value = id; }
-        public ElementId(int id) { Value = id; }
         public ElementId(BuiltInCategory category) { Value = (int)category; }
 
         public long Value { get; }

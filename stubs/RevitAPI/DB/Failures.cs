@@ -6,11 +6,11 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public enum FailureSeverity { None, Warning, Error }
+    public enum FailureSeverity { Warning, Error }
 
-    public enum FailureResolutionType { Invalid, Default, DeleteElements, UnlockConstraints, DetachElements, SetValue }
+    public enum FailureResolutionType { Default }
 
-    public enum FailureProcessingResult { Continue, ProceedWithCommit, WaitForUserInput, ProceedWithRollBack }
+    public enum FailureProcessingResult { Continue, ProceedWithRollBack }
 
     public sealed class FailureDefinitionId : IEquatable<FailureDefinitionId>
     {
@@ -53,7 +53,6 @@ namespace Autodesk.Revit.DB
         public FailureDefinitionId Id { get; }
         public FailureSeverity Severity { get; }
         public bool PersistsAfterResolution { get; set; }
-        public string Description { get; set; } = "";
         internal List<FailureResolutionType> AttemptedResolutions { get; } = new List<FailureResolutionType>();
     }
 
@@ -64,8 +63,6 @@ namespace Autodesk.Revit.DB
         internal FailureMessage Message { get; }
 
         public FailureDefinitionId GetFailureDefinitionId() => Message.Id;
-        public FailureSeverity GetSeverity() => Message.Severity;
-        public string GetDescriptionText() => Message.Description;
     }
 
     public class FailuresAccessor
@@ -81,12 +78,6 @@ namespace Autodesk.Revit.DB
 
         public IList<FailureResolutionType> GetAttemptedResolutionTypes(FailureMessageAccessor failure) =>
             failure.Message.AttemptedResolutions.ToList();
-
-        public void DeleteWarning(FailureMessageAccessor failure)
-        {
-            if (failure.GetSeverity() == FailureSeverity.Warning)
-                _transaction.Failures.Remove(failure.Message);
-        }
     }
 
     public interface IFailuresPreprocessor

@@ -7,9 +7,9 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Error }
+    public enum TransactionStatus { Started, RolledBack, Committed }
 
-    public class Transaction : IDisposable
+    public class Transaction
     {
         private const int MaxFailureProcessingRounds = 10;
         private readonly Document _document;
@@ -25,8 +25,6 @@ namespace Autodesk.Revit.DB
         internal List<FailureMessage> Failures { get; } = new List<FailureMessage>();
 
         public string GetName() => _name;
-        private TransactionStatus Status { get; set; } = TransactionStatus.Uninitialized;
-        public TransactionStatus GetStatus() => Status;
 
         public FailureHandlingOptions GetFailureHandlingOptions() => _options;
         public void SetFailureHandlingOptions(FailureHandlingOptions options) { _options = options; }
@@ -37,7 +35,7 @@ namespace Autodesk.Revit.DB
                 throw new InvalidOperationException("Another transaction is open in this document.");
             _document.OpenTransaction = this;
             Failures.Clear();
-            return Status = TransactionStatus.Started;
+            return TransactionStatus.Started;
         }
 
         public TransactionStatus Commit()
@@ -58,20 +56,14 @@ namespace Autodesk.Revit.DB
                 }
             }
             _document.OpenTransaction = null;
-            return Status = TransactionStatus.Committed;
+            return TransactionStatus.Committed;
         }
 
-        public TransactionStatus RollBack()
+        private TransactionStatus RollBack()
         {
             Failures.Clear();
             _document.OpenTransaction = null;
-            return Status = TransactionStatus.RolledBack;
-        }
-
-        public void Dispose()
-        {
-            if (Status == TransactionStatus.Started)
-                RollBack();
+            return TransactionStatus.RolledBack;
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in of the host API's walls and wall types; WallKind keeps the host's values.
 namespace Autodesk.Revit.DB
 {
-    public enum WallKind { Unknown = -1, Basic = 0, Curtain = 1, Stacked = 2 }
+    public enum WallKind { Basic = 0, Curtain = 1 }
 
     public class Wall : HostObject { }
 

@@ -3,14 +3,11 @@ using System;
 
 namespace Autodesk.Revit.UI
 {
-    public enum TaskDialogResult { None, Ok, Cancel, Yes, No, Close }
-
     public class TaskDialog
     {
-        public static TaskDialogResult Show(string title, string mainInstruction)
+        public static void Show(string title, string mainInstruction)
         {
             Console.WriteLine($"[{title}] {mainInstruction}");
-            return TaskDialogResult.Close;
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in of the host API's selection. There is no user here: a pick offers every element of
 // the document, in id order, to the ISelectionFilter, as the host does while the cursor moves,
-// and takes those it allows (for a pick of references, also asking AllowReference, which the host
-// does not ask when whole elements are picked); no allowed element cancels the pick as the user would.
+// and takes those it allows; no allowed element cancels the pick as the user would.
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -9,7 +8,7 @@ using Autodesk.Revit.Exceptions;
 
 namespace Autodesk.Revit.UI.Selection
 {
-    public enum ObjectType { Nothing, Element, PointOnElement, Edge, Face }
+    public enum ObjectType { Element = 1 }
 
     public interface ISelectionFilter
     {
@@ -31,22 +30,12 @@ namespace Autodesk.Revit.UI.Selection
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter filter, string statusPrompt = "")
         {
             var picked = _document.Elements.OrderBy(e => e.Id)
-                .Where(e => filter == null || filter.AllowElement(e))
+                .Where(filter.AllowElement)
                 .Select(e => new Reference(e))
-                .Where(r => filter == null || objectType == ObjectType.Element || filter.AllowReference(r, null))
                 .ToList();
             if (picked.Count == 0)
                 throw new OperationCanceledException("The pick was cancelled.");
             return picked;
         }
-
-        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt = "") =>
-            PickObjects(objectType, null, statusPrompt);
-
-        public Reference PickObject(ObjectType objectType, ISelectionFilter filter, string statusPrompt = "") =>
-            PickObjects(objectType, filter, statusPrompt).First();
-
-        public Reference PickObject(ObjectType objectType, string statusPrompt = "") =>
-            PickObject(objectType, null, statusPrompt);
     }
 }
