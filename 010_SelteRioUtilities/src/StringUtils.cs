@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 
 namespace SelteRio.Utilities
@@ -12,11 +11,6 @@ namespace SelteRio.Utilities
         public static string PrepareFileName(string fileName)
         {
             return new string(fileName.Select(c => c < ' ' || "<>:\"|?*".IndexOf(c) >= 0 ? '_' : c).ToArray());
-        }
-
-        public static string GetTimeStampWithMinutes()
-        {
-            return DateTime.Now.ToString("yyyyMMdd_HHmm");
         }
     }
 }
