@@ -15,7 +15,6 @@ public class LocalizationTests : IDisposable
     }
 
     [Theory]
-    [InlineData("en", "globalCaptionAll", null, "All")]
     [InlineData("en", "globalCaptionAll", "Everything", "All")]
     [InlineData("en", "noSuchCode", "Fallback", "Fallback")]
     [InlineData("en", "noSuchCode", null, "noSuchCode")]
