@@ -20,7 +20,7 @@ namespace Autodesk.Revit.DB
 
         public ICollection<ElementId> GetMemberIds() => _memberIds.ToList();
 
-        public void AddMemberIds(ICollection<ElementId> memberIds)
+        internal void AddMemberIds(ICollection<ElementId> memberIds)
         {
             foreach (var id in memberIds.Where(id => !_memberIds.Contains(id)))
             {

@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB
 
     public class Category
     {
-        public Category(BuiltInCategory builtInCategory, string name)
+        internal Category(BuiltInCategory builtInCategory, string name)
         {
             BuiltInCategory = builtInCategory;
             Id = new ElementId(builtInCategory);

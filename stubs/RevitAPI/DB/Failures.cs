@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB
 
     public sealed class FailureDefinitionId : IEquatable<FailureDefinitionId>
     {
-        public FailureDefinitionId(Guid guid) { Guid = guid; }
+        internal FailureDefinitionId(Guid guid) { Guid = guid; }
 
         public Guid Guid { get; }
 

@@ -16,7 +16,7 @@ namespace Autodesk.Revit.DB
 
     public class Definition
     {
-        public Definition(string name) { Name = name; }
+        internal Definition(string name) { Name = name; }
         public string Name { get; }
         internal ForgeTypeId DataType { get; set; }
         public ForgeTypeId GetDataType() => DataType;
@@ -55,7 +55,7 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Parameter> _parameters;
 
-        public ParameterSet(List<Parameter> parameters) { _parameters = parameters; }
+        internal ParameterSet(List<Parameter> parameters) { _parameters = parameters; }
 
         public IEnumerator GetEnumerator() => _parameters.GetEnumerator();
     }
