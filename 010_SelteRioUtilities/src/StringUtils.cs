@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 
 namespace SelteRio.Utilities
@@ -11,6 +12,11 @@ namespace SelteRio.Utilities
         public static string PrepareFileName(string fileName)
         {
             return new string(fileName.Select(c => c < ' ' || "<>:\"|?*".IndexOf(c) >= 0 ? '_' : c).ToArray());
+        }
+
+        public static string GetTimeStampWithMinutes()
+        {
+            return DateTime.Now.ToString("yyyyMMdd_HHmm");
         }
     }
 }
