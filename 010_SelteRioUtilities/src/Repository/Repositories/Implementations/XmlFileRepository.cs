@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using System.Xml.Serialization;
 using SelteRio.Repository.Data.Factory.Interfaces;
 using SelteRio.Repository.Repositories.Interfaces;
+using SelteRio.Utilities.SerializationUtils;
 
 namespace SelteRio.Repository.Repositories.Implementations
 {
@@ -38,21 +38,7 @@ namespace SelteRio.Repository.Repositories.Implementations
 
         public T Load()
         {
-            T loaded = null;
-            try
-            {
-                if (File.Exists(_filePath))
-                {
-                    using (var stream = File.OpenRead(_filePath))
-                    {
-                        loaded = (T)new XmlSerializer(typeof(T)).Deserialize(stream);
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                loaded = null;
-            }
+            T loaded = File.Exists(_filePath) ? Serializer.DeserializeXml(typeof(T), _filePath, true) as T : null;
 
             if (LoadProcessingFunc != null)
             {
@@ -80,10 +66,7 @@ namespace SelteRio.Repository.Repositories.Implementations
                 Directory.CreateDirectory(folder);
             }
 
-            using (var stream = File.Create(_filePath))
-            {
-                new XmlSerializer(typeof(T)).Serialize(stream, item);
-            }
+            Serializer.SerializeXml(item, _filePath);
         }
     }
 }
