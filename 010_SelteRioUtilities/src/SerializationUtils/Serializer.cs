@@ -6,16 +6,19 @@ using System.Xml.Serialization;
 namespace SelteRio.Utilities.SerializationUtils
 {
     /// <summary>
-    /// Writes and reads objects as XML files through XmlSerializer.
+    /// Writes and reads objects as XML files through XmlSerializer. The XML is written to the
+    /// file only once it is whole, so a failed serialization leaves no file.
     /// </summary>
     public static class Serializer
     {
         public static void SerializeXml(object serializationObject, string fullPath)
         {
-            using (var writer = new StreamWriter(fullPath))
+            var buffer = new MemoryStream();
+            using (var writer = new StreamWriter(buffer))
             {
                 new XmlSerializer(serializationObject.GetType()).Serialize(writer, serializationObject);
             }
+            File.WriteAllBytes(fullPath, buffer.ToArray());
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using SelteRio.Utilities.AppDomainUtils;
 using Xunit;
@@ -90,6 +91,15 @@ public class ApplicationDataTests : IDisposable
     }
 
     [Fact]
+    public void FailedSaveLeavesNoFile()
+    {
+        Assert.ThrowsAny<InvalidOperationException>(() => SerializeXml(new Unwritable(), "settings.xml"));
+
+        Assert.False(File.Exists(GetFilePath("settings.xml")));
+        Assert.Null(DeserializeXml(typeof(Settings), "settings.xml"));
+    }
+
+    [Fact]
     public void RewritingSettingsKeepsTheFileDate()
     {
         string path = GetFilePath("settings.xml");
@@ -101,6 +111,11 @@ public class ApplicationDataTests : IDisposable
 
         Assert.Equal("new", ((Settings)DeserializeXmlFromPath(typeof(Settings), path)).Name);
         Assert.Equal(date, File.GetLastWriteTime(path));
+    }
+
+    public class Unwritable
+    {
+        public Dictionary<string, int> Values { get; set; } = new();
     }
 
     public class Settings
