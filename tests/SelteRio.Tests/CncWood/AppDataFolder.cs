@@ -5,8 +5,8 @@ using SelteRio.Utilities.AppDomainUtils;
 namespace SelteRio.Tests.CncWood;
 
 /// <summary>
-/// Points the settings folders of the process at a fresh temporary folder for one test (the tests
-/// using it run in the "AppDomain values" collection).
+/// Points the settings folders of the process at a fresh temporary folder for one test and clears
+/// the sub-product overrides after it (the tests using it run in the "AppDomain values" collection).
 /// </summary>
 public class AppDataFolder : IDisposable
 {
@@ -22,6 +22,8 @@ public class AppDataFolder : IDisposable
     {
         ConfigAppDomain.SetValue("ApplicationData_ProductH8", null);
         ConfigAppDomain.SetValue("ApplicationData_SubProductH8", null);
+        ConfigAppDomain.SetValue("ApplicationData_SubProductH8StaticFolder", null);
+        ConfigAppDomain.SetValue("ApplicationData_SubProductH8_HACK", null);
         if (Directory.Exists(Product))
             Directory.Delete(Product, true);
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using SelteRio.Tests.CncWood;
 using SelteRio.Utilities.AppDomainUtils;
 using Xunit;
 using static SelteRio.Utilities.AppDomainUtils.ApplicationData;
@@ -13,28 +14,9 @@ namespace SelteRio.Tests.Utilities;
 /// host's Windows); on this machine that makes it part of the file name.
 /// </summary>
 [Collection("AppDomain values")]
-public class ApplicationDataTests : IDisposable
+public class ApplicationDataTests : AppDataFolder
 {
-    private static readonly string[] Keys = { "ApplicationData_ProductH8", "ApplicationData_SubProductH8",
-        "ApplicationData_SubProductH8StaticFolder", "ApplicationData_SubProductH8_HACK" };
-
-    private readonly string _product = Path.Combine(Path.GetTempPath(), "SelteRioTests" + Guid.NewGuid().ToString("N"));
-
-    public ApplicationDataTests()
-    {
-        ConfigAppDomain.SetValue("ApplicationData_ProductH8", _product);
-        ConfigAppDomain.SetValue("ApplicationData_SubProductH8", "Sub");
-    }
-
-    public void Dispose()
-    {
-        foreach (var key in Keys)
-            ConfigAppDomain.SetValue(key, null);
-        if (Directory.Exists(_product))
-            Directory.Delete(_product, true);
-    }
-
-    private string Folder(string subProduct) => Path.Combine(_product, subProduct);
+    private string Folder(string subProduct) => Path.Combine(Product, subProduct);
 
     [Fact]
     public void WithoutProcessValuesTheResourceFoldersAreUsed()
