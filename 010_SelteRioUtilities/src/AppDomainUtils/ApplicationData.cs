@@ -236,19 +236,16 @@ namespace SelteRio.Utilities.AppDomainUtils
         public static string GetFileNameInFolder(string FileName, string Folder, FileExistsAction fileExistsAction)
         {
             string projectsDeviceFolder = Folder;
-            if (!Directory.Exists(projectsDeviceFolder))
-            {
-                var folders = FileName.Split('\\');
+            var folders = FileName.Split('\\');
 
-                var expectedProjectsDeviceFolder = Folder;
-                Directory.CreateDirectory(expectedProjectsDeviceFolder);
-                for (int i = 0; i <= folders.Length - 2; i++)
+            var expectedProjectsDeviceFolder = Folder;
+            Directory.CreateDirectory(expectedProjectsDeviceFolder);
+            for (int i = 0; i <= folders.Length - 2; i++)
+            {
+                expectedProjectsDeviceFolder = expectedProjectsDeviceFolder + "\\" + folders[i];
+                if (!Directory.Exists(expectedProjectsDeviceFolder))
                 {
-                    expectedProjectsDeviceFolder = expectedProjectsDeviceFolder + "\\" + folders[i];
-                    if (!Directory.Exists(expectedProjectsDeviceFolder))
-                    {
-                        Directory.CreateDirectory(expectedProjectsDeviceFolder);
-                    }
+                    Directory.CreateDirectory(expectedProjectsDeviceFolder);
                 }
             }
 
@@ -641,7 +638,7 @@ namespace SelteRio.Utilities.AppDomainUtils
                 }
                 return null;
             }
-            catch (Exception)
+            catch (Exception) when (catchExceptions)
             {
                 return null;
             }

@@ -62,6 +62,18 @@ public class ApplicationDataTests : AppDataFolder
     }
 
     [Fact]
+    public void SubfoldersOfTheFileNameAreMadeInAnExistingFolder()
+    {
+        string folder = Folder("Export");
+        Directory.CreateDirectory(folder);
+
+        string path = GetFileNameInFolder("Wall\\frame.btl", folder, FileExistsAction.None);
+
+        Assert.Equal(folder + "\\Wall\\frame.btl", path);
+        Assert.True(Directory.Exists(folder + "\\Wall"));
+    }
+
+    [Fact]
     public void SettingsAreSavedAndLoadedAsXml()
     {
         Assert.Null(DeserializeXml(typeof(Settings), "settings.xml"));
