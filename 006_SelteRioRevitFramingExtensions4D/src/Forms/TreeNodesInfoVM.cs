@@ -58,7 +58,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
            FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""), 
            "pack://application:,,,/SelteRio.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png",
            "WindowFraming",
-           "pack://application:,,,/SelteRio.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png");
+           "WindowFraming");
 
         public TreeNodeInfoVM WindowFraming
         {

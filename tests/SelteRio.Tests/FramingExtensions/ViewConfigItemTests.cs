@@ -1,3 +1,4 @@
+using System;
 using Autodesk.Revit.DB;
 using SelteRio.Revit.FramingExtensions4D.Classes.WorkShop;
 using Xunit;
@@ -20,5 +21,18 @@ public class ViewConfigItemTests
 
         Assert.Equal(expected, new ViewConfigItem().SetViewName(view, name, "", retry));
         Assert.Equal(expectedName, view.Name);
+    }
+
+    [Fact]
+    public void ARenameThatThrowsIsNoSuccess()
+    {
+        var view = new Document().Add(new ReadOnlyView());
+
+        Assert.False(new ViewConfigItem().SetViewName(view, "Plan", "", false, false));
+    }
+
+    private class ReadOnlyView : View
+    {
+        public override string Name { get => base.Name; set => throw new InvalidOperationException("The document is read-only."); }
     }
 }

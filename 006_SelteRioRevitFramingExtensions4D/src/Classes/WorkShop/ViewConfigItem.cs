@@ -57,8 +57,11 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.WorkShop
                     }
                 }
             }
-            catch { }
-            // A null view, a blank combined name or any swallowed exception also returns true.
+            catch
+            {
+                return false;
+            }
+            // A null view or a blank combined name also returns true.
             return true;
         }
     }
