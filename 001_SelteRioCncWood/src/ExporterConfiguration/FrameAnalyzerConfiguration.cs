@@ -361,20 +361,20 @@ public class FrameAnalyzerConfiguration : IEquatable<FrameAnalyzerConfiguration>
                                 availableFrameElementsFilters.Select(x => x).ToList());
                     }
                 }
-                if (AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules != null
-                    || AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules != null)
+                if (AdvancedConfig.SheatingInteriorNailingSettings?.PartsFilterRules != null
+                    || AdvancedConfig.SheatingExteriorNailingSettings?.PartsFilterRules != null)
                 {
                     // Sheathing part filters are matched against frame part filters. The list is
                     // collected once for both sides.
                     var availableFrameParts = FiltersProvider.CollectFramePartAvailableFilters(_docH);
-                    if (AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules != null)
+                    if (AdvancedConfig.SheatingInteriorNailingSettings?.PartsFilterRules != null)
                     {
                         AdvancedConfig.SheatingInteriorNailingSettings.NailingPartsFiltering =
                             FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(
                                 AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules, availableFrameParts.Select(x => x).ToList());
                     }
 
-                    if (AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules != null)
+                    if (AdvancedConfig.SheatingExteriorNailingSettings?.PartsFilterRules != null)
                     {
                         AdvancedConfig.SheatingExteriorNailingSettings.NailingPartsFiltering =
                             FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(

@@ -304,18 +304,18 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                             }
 
                             //prepare parts filtring
-                            if (ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules != null || ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules != null)
+                            if (ret.AdvancedConfig.SheatingInteriorNailingSettings?.PartsFilterRules != null || ret.AdvancedConfig.SheatingExteriorNailingSettings?.PartsFilterRules != null)
                             {
                                 if (this._availablepartsFilters == null)
                                 {
                                     this._availablepartsFilters = FiltersProvider.CollectFramePartAvailableFilters(_docH);
                                 }
 
-                                if (ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules != null)
+                                if (ret.AdvancedConfig.SheatingInteriorNailingSettings?.PartsFilterRules != null)
                                 {
                                     ret.AdvancedConfig.SheatingInteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList());
                                 }
-                                if (ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules != null)
+                                if (ret.AdvancedConfig.SheatingExteriorNailingSettings?.PartsFilterRules != null)
                                 {
                                     ret.AdvancedConfig.SheatingExteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList());
                                 }
@@ -356,6 +356,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
             }
             catch (System.Exception er)
             {
+                ret = null;
             }
 
             return ret;

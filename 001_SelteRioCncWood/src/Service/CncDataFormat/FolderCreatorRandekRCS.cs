@@ -47,11 +47,10 @@ namespace SelteRio.CncWood.Service.CncDataFormat
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
 
-                projektName = "";
+                return "";
             }
 
-            // Runs even if the outer create failed; projektName is then empty and only the object
-            // number remains as the path.
+            // Runs only once the outer folder exists.
             projektName = Path.Combine(projektName, FrameAnalyzerConfig.ExportConfig.ObjectNumberValue);
 
             // The inner folder is created separately, and its path may also be changed by

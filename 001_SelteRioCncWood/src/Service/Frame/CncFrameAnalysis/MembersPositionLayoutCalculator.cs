@@ -75,9 +75,9 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
         /// </summary>
         private void CalculateLayoutPositions(IParsedHost parsedFrame, IParsedFramingLayer layer)
         {
-            try
+            foreach (var framing in layer.ParsedBeams)
             {
-                foreach (var framing in layer.ParsedBeams)
+                try
                 {
                     var curves = framing.ParsedBeam.BP.CalculateBoundaryCurvesOnSide(
                         framing.ParsedBeam.BP.FindPlaneByNormal(layer.CurvesParsingPlane.Normal));
@@ -97,31 +97,31 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
 
 
                 }
-            }
-            catch (Exception e)
-            {
-                // Any exception stops the rest of the layer without reporting it. Outlines already
-                // added stay, so the layer can end up partly filled.
-                return;
+                catch (Exception e)
+                {
+                    // A beam whose outline cannot be calculated is skipped; the other beams of
+                    // the layer still get theirs.
+                    continue;
+                }
             }
         }
 
         /// <summary>
         /// Sheets reuse the profile contour computed by PanelLayerAnalyzer, so that analysis must
-        /// run first. An exception drops the remaining sheets.
+        /// run first. A sheet whose outline cannot be created is skipped.
         /// </summary>
         private void CalculateLayoutPositions(IParsedHost parsedFrame, IParsedPanelingLayer layer)
         {
-            try
+            foreach (var parsedSheat in layer.Sheets)
             {
-                foreach (var parsedSheat in layer.Sheets)
+                try
                 {
                     layer.AddMemberPositionOutline(MemberPositionOutline.CreateByProfile(parsedSheat, parsedSheat.ProfileContour));
                 }
-            }
-            catch (Exception e)
-            {
-                return;
+                catch (Exception e)
+                {
+                    continue;
+                }
             }
         }
 

@@ -179,24 +179,33 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
                 {
                     foreach (var partX in partLayer.LayerParts)
                     {
-                        var hostedElements =  partX.FindElementsHostetByElement(partX.Document);
-                        if (!hostedElements.IsNullOrEmptyIList())
+                        try
                         {
-                            foreach (var hostedElement in hostedElements)
+                            var hostedElements =  partX.FindElementsHostetByElement(partX.Document);
+                            if (!hostedElements.IsNullOrEmptyIList())
                             {
-                                if (DrillCutByDetailParser.IsDrillElement(hostedElement))
+                                foreach (var hostedElement in hostedElements)
                                 {
+                                    if (DrillCutByDetailParser.IsDrillElement(hostedElement))
                                     {
-                                        var cut = DrillCutByDetailParser.InitializeByDetail(hostedElement as FamilyInstance);
-                                        // Cuts with zero depth are dropped because they would not
-                                        // drill anything.
-                                        if (cut != null && !cut.Depth.IsDoubleEqual(0))
                                         {
-                                            parsedLayer.HostedCuts.Add(cut);
+                                            var cut = DrillCutByDetailParser.InitializeByDetail(hostedElement as FamilyInstance);
+                                            // Cuts with zero depth are dropped because they would not
+                                            // drill anything.
+                                            if (cut != null && !cut.Depth.IsDoubleEqual(0))
+                                            {
+                                                parsedLayer.HostedCuts.Add(cut);
+                                            }
                                         }
                                     }
                                 }
                             }
+                        }
+                        catch (Exception e)
+                        {
+                            // A part whose hosted drills cannot be read is skipped; the other
+                            // parts still give their cuts.
+                            continue;
                         }
                     }
                 }
@@ -220,7 +229,8 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
             }
             catch (Exception e)
             {
-                // An error ends collection for this layer, but cuts already added are kept.
+                // An error outside a part's drills ends collection for this layer, but cuts already
+                // added are kept.
                 return;
             }
         }

@@ -118,10 +118,9 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
             if (assembly == null) return null;
             var ms = assembly.GetMembers();
             if (ms.IsEmpty()) return null;
-            // Uses the first member host that passes the filter; this may be null when no member
-            // matches.
-            return new WallAndFrames(ms.Find(member => member is HostObject && _nonWoodFramingHostInAssemblyFiler.AllowElement(member))
-                                     as HostObject).SetAssemblyInstance(assembly);
+            // Uses the first member host that passes the filter; null when no member matches.
+            return ms.Find(member => member is HostObject && _nonWoodFramingHostInAssemblyFiler.AllowElement(member)) is HostObject host
+                ? new WallAndFrames(host).SetAssemblyInstance(assembly) : null;
         }
     }
 }

@@ -241,9 +241,8 @@ public class SheathingLayerProfileAnalyzer
 
     /// <summary>
     /// Splices each open cut-out into the side edge it touches at exactly two points, walking the
-    /// loop from the point where a side curve ends. The spliced curves replace the loop in the
-    /// list, so a later side call checks the new curves rather than the original loop. Any failure
-    /// returns the side curves as they stand at that point.
+    /// loop from the point where a side curve ends. A spliced loop leaves the list, so it is not
+    /// kept as a side cut-out too. Any failure returns the side curves as they stand at that point.
     /// </summary>
     private List<Curve> IncludeContourCutoutLinesFromInnerLoops(List<Curve> sideCurves, ref List<List<Curve>> notClosedInnerLoops, double tolerance = 0.0001)
     {
@@ -279,13 +278,11 @@ public class SheathingLayerProfileAnalyzer
 
                     XYZ sideEndPoint = sideCurves[index2].EndPoint(1);
 
-                    // The start point is matched with a fixed 0.0001 tolerance, not the tolerance
-                    // passed in.
-                    List<Curve> loopCurvesUntilSideEndPoint = CurvesAnalyzer.FindContourLoop(loop.Find(x => x.IsEndPoint(sideEndPoint, 0.0001)), loop, tolerance);
+                    List<Curve> loopCurvesUntilSideEndPoint = CurvesAnalyzer.FindContourLoop(loop.Find(x => x.IsEndPoint(sideEndPoint, tolerance)), loop, tolerance);
 
                     sideCurves.InsertRange(index2 + 1, loopCurvesUntilSideEndPoint);
 
-                    notClosedInnerLoops[index] = loopCurvesUntilSideEndPoint;
+                    notClosedInnerLoops.RemoveAt(index--);
                 }
             }
         }
