@@ -20,7 +20,7 @@ namespace SelteRio.Utilities.AppDomainUtils
         /// <returns></returns>
         public static string GetComponentLibaryPathToMetricOrImperial()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.LibraryPathFull", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.LibraryPathFull", "");
         }
 
         public static void SetComponentLibaryPath(string path)
@@ -40,7 +40,7 @@ namespace SelteRio.Utilities.AppDomainUtils
         /// </summary>
         public static string GetComponentLibaryPath()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.LibraryPath", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.LibraryPath", "");
         }
 
         public static void SetComponentLibaryPathDomain(string path)
@@ -58,7 +58,7 @@ namespace SelteRio.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("SelteRio.Domain.LibraryPath", "").ToString();
+                return GetValue("SelteRio.Domain.LibraryPath", "");
             }
             catch (Exception x)
             {
@@ -72,7 +72,7 @@ namespace SelteRio.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("Ac.Domain.DataFolderPath", "").ToString();
+                return GetValue("Ac.Domain.DataFolderPath", "");
             }
             catch (Exception)
             {
@@ -98,7 +98,7 @@ namespace SelteRio.Utilities.AppDomainUtils
             }
         }
 
-        public static string GetValue(string code, string defaulValue)
+        public static string GetValue(string code, string defaultValue)
         {
             try
             {
@@ -108,13 +108,13 @@ namespace SelteRio.Utilities.AppDomainUtils
                     return value.ToString();
                 }
 
-                return defaulValue;
+                return defaultValue;
             }
             catch (Exception x)
             {
             }
 
-            return defaulValue;
+            return defaultValue;
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace SelteRio.Utilities.AppDomainUtils
 
         public static string GetComponentDisplayName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.ComponentDisplayName", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.ComponentDisplayName", "");
         }
 
         public static void SetActiveFunction(string value)
@@ -211,12 +211,12 @@ namespace SelteRio.Utilities.AppDomainUtils
 
         public static string GetActiveFunction()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.ActiveFunction", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.ActiveFunction", "");
         }
 
         public static string GetComponentName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.ComponentName", "tools4revit").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.ComponentName", "tools4revit");
         }
 
         public static void SetDisplayVersion(string displayVersion)
@@ -226,7 +226,7 @@ namespace SelteRio.Utilities.AppDomainUtils
 
         public static string GetDisplayVersion()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.DisplayVersion", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.DisplayVersion", "");
         }
 
         public static void SetComponentProgramDataForlder(string programDataForlder)
@@ -236,7 +236,7 @@ namespace SelteRio.Utilities.AppDomainUtils
 
         public static string GetComponentProgramDataForlder()
         {
-            return GetValue("PelreLiaRevitBidExtentionsH8.ProgramDataForlder", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsH8.ProgramDataForlder", "");
         }
 
         public static void ShowHelp()
