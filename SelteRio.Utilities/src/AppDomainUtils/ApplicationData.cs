@@ -296,8 +296,7 @@ namespace SelteRio.Utilities.AppDomainUtils
         public static string GetToolNameFolderName()
         {
             string productFolder = Properties.Resources.ApplicationData_ProductH8;
-            string productFolder_Global = ConfigAppDomain.GetValue("ApplicationData_ProductH8", productFolder);
-            return productFolder_Global;
+            return ConfigAppDomain.GetValue("ApplicationData_ProductH8", productFolder);
         }
 
         /// <summary>
@@ -466,8 +465,7 @@ namespace SelteRio.Utilities.AppDomainUtils
         public static string GetFilePath(string sFileName, string productFolder, string subProductFolder)
         {
             string projectsFolder = Path.Combine(productFolder, subProductFolder);
-            string fullPath = GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), projectsFolder), sFileName, FileExistsAction.None);
-            return fullPath;
+            return GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), projectsFolder), sFileName, FileExistsAction.None);
         }
 
         /// <summary>
@@ -695,9 +693,9 @@ namespace SelteRio.Utilities.AppDomainUtils
                 {
                     string tempPath = FileUtils.FileNameUtils.GetFileTempName(fullPath);
                     var lastWriteTime = FileUtils.FileInfoUtils.GetLastWriteTime(fullPath);
-                    var creatationTime = FileUtils.FileInfoUtils.GetCreationTime(fullPath);
+                    var creationTime = FileUtils.FileInfoUtils.GetCreationTime(fullPath);
                     Serializer.SerializeXml(oSerializationObject, tempPath);
-                    FileUtils.FileInfoUtils.SetCreationTime(tempPath, creatationTime);
+                    FileUtils.FileInfoUtils.SetCreationTime(tempPath, creationTime);
                     FileUtils.FileInfoUtils.SetLastWriteTime(tempPath, lastWriteTime);
                     InputOutputUtilities.CopyFile(tempPath, fullPath);
                     InputOutputUtilities.DeleteFile(tempPath);
@@ -798,28 +796,28 @@ namespace SelteRio.Utilities.AppDomainUtils
             try
             {
                 IDictionary<string, string> paths = application.ControlledApplication.GetLibraryPaths();
-                var displayName_T4B = "T4B " + displayName;
-                var notRemove = false;
+                var prefixedDisplayName = "T4B " + displayName;
+                var anyRemoved = false;
                 if (paths.ContainsKey(displayName))
                 {
                     paths.Remove(displayName);
-                    notRemove = true;
+                    anyRemoved = true;
                 }
-                if (paths.ContainsKey(displayName_T4B))
+                if (paths.ContainsKey(prefixedDisplayName))
                 {
-                    paths.Remove(displayName_T4B);
-                    notRemove = true;
+                    paths.Remove(prefixedDisplayName);
+                    anyRemoved = true;
                 }
 
                 // Remove T4R Library Path
-                displayName_T4B = "T4R " + displayName;
-                if (paths.ContainsKey(displayName_T4B))
+                prefixedDisplayName = "T4R " + displayName;
+                if (paths.ContainsKey(prefixedDisplayName))
                 {
-                    paths.Remove(displayName_T4B);
-                    notRemove = true;
+                    paths.Remove(prefixedDisplayName);
+                    anyRemoved = true;
                 }
 
-                if (notRemove)
+                if (anyRemoved)
                 {
                     application.ControlledApplication.SetLibraryPaths(paths);
                 }
