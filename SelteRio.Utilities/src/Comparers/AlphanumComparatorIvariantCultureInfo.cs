@@ -25,8 +25,8 @@ namespace SelteRio.Utilities.Comparers
                 if (char.IsDigit(firstChunk[0]) && char.IsDigit(secondChunk[0]))
                 {
                     // Compared as numbers of any length: fewer significant digits is smaller.
-                    string a = firstChunk.TrimStart('0'), b = secondChunk.TrimStart('0');
-                    result = a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.CompareOrdinal(a, b);
+                    string firstDigits = firstChunk.TrimStart('0'), secondDigits = secondChunk.TrimStart('0');
+                    result = firstDigits.Length != secondDigits.Length ? firstDigits.Length.CompareTo(secondDigits.Length) : string.CompareOrdinal(firstDigits, secondDigits);
                 }
                 else
                 {
