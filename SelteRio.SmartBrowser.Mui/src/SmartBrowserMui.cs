@@ -12,10 +12,8 @@ namespace SelteRio.SmartBrowser.Mui
             NoInlining)]
         public static string GetString(string mlCode, string defaultValue="")
         {
-            string value = Ac.Mui.Localization.GetString(System.Reflection.Assembly.GetExecutingAssembly(), mlCode, defaultValue,
+            return Ac.Mui.Localization.GetString(System.Reflection.Assembly.GetExecutingAssembly(), mlCode, defaultValue,
                 null, false, false);
-
-            return value;
         }
 
         /// <summary>
@@ -28,10 +26,8 @@ namespace SelteRio.SmartBrowser.Mui
         {
             // Strings are resolved against the caller's assembly, unlike the overload above, which
             // uses this assembly.
-            string value = Ac.Mui.Localization.GetString(System.Reflection.Assembly.GetCallingAssembly(), name, arguments,
+            return Ac.Mui.Localization.GetString(System.Reflection.Assembly.GetCallingAssembly(), name, arguments,
                 null, null, false, false);
-
-            return value;
         }
 
         public static void SetControlsText(Control container)
