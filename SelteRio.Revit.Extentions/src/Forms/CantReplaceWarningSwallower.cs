@@ -13,9 +13,9 @@ public class CantReplaceWarningSwallower : IFailuresPreprocessor
     {
         List<FailureResolutionType> resolutionsToRemove = new List<FailureResolutionType>();
         List<FailureMessageAccessor> msgsToDelete = new List<FailureMessageAccessor>();
-        var s1 = failuresAccessor.GetFailureMessages();
-        var s2 = failuresAccessor.GetTransactionName();
-        foreach(FailureMessageAccessor msg in s1)
+        var failureMessages = failuresAccessor.GetFailureMessages();
+        var transactionName = failuresAccessor.GetTransactionName();
+        foreach(FailureMessageAccessor msg in failureMessages)
         {
             // Three or more attempted resolutions on any one message means the problem is not
             // clearing up, so the user is told and the whole change is rolled back.
