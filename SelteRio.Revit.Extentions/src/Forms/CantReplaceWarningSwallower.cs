@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
@@ -11,10 +10,7 @@ public class CantReplaceWarningSwallower : IFailuresPreprocessor
 {
     public FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor)
     {
-        List<FailureResolutionType> resolutionsToRemove = new List<FailureResolutionType>();
-        List<FailureMessageAccessor> msgsToDelete = new List<FailureMessageAccessor>();
         var failureMessages = failuresAccessor.GetFailureMessages();
-        var transactionName = failuresAccessor.GetTransactionName();
         foreach(FailureMessageAccessor msg in failureMessages)
         {
             // Three or more attempted resolutions on any one message means the problem is not

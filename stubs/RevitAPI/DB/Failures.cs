@@ -74,8 +74,6 @@ namespace Autodesk.Revit.DB
         public IList<FailureMessageAccessor> GetFailureMessages() =>
             _transaction.Failures.Select(f => new FailureMessageAccessor(f)).ToList();
 
-        public string GetTransactionName() => _transaction.GetName();
-
         public IList<FailureResolutionType> GetAttemptedResolutionTypes(FailureMessageAccessor failure) =>
             failure.Message.AttemptedResolutions.ToList();
     }
