@@ -19,17 +19,17 @@ public partial class CncTypeSelectionMainView
         // XAML resolve against the view model straight away.
         DataContext = viewModel;
         Closing += ViewClosing;
-        Loaded += OptionsMainView_Loaded;
+        Loaded += CncTypeSelectionMainView_Loaded;
         viewModel.Close += CloseView;
         InitializeComponent();
     }
 
-    private void OptionsMainView_Loaded(object sender, RoutedEventArgs e)
+    private void CncTypeSelectionMainView_Loaded(object sender, RoutedEventArgs e)
     {
         ((CncTypeSelectionMainViewModel)DataContext).ViewLoaded();
         // Unsubscribes after the first call, so ViewLoaded runs only once even if the window is
         // loaded again.
-        Loaded -= OptionsMainView_Loaded;
+        Loaded -= CncTypeSelectionMainView_Loaded;
     }
 
     private void ViewClosing(object sender, CancelEventArgs e)
@@ -49,11 +49,11 @@ public partial class CncTypeSelectionMainView
         dc.CloseView(true);
     }
 
-    private void CloseView(bool b)
+    private void CloseView(bool result)
     {
-        // Setting DialogResult also ends a ShowDialog call; b is the result passed by the view
+        // Setting DialogResult also ends a ShowDialog call; result is the one passed by the view
         // model.
-        DialogResult = b;
+        DialogResult = result;
         ((CncTypeSelectionMainViewModel)DataContext).Close -= CloseView;
         Close();
     }
