@@ -198,12 +198,12 @@ namespace SelteRio.CncWood.BuisnessLogic.Frame
                 {
                     // On the side before the core, the group is compared with the next outer layer
                     // at i - 1.
-                    var htgs = i - 1 >= 0 && layers[i].GroupUid.Equals(layers[i - 1].GroupUid, StringComparison.InvariantCultureIgnoreCase);
+                    var sharesGroupWithNextOuter = i - 1 >= 0 && layers[i].GroupUid.Equals(layers[i - 1].GroupUid, StringComparison.InvariantCultureIgnoreCase);
 
                     if (layers[i].IsSheating())
                     {
                         layers[i].SheathinIndexFromCore = sheathinLayerIndex;
-                        if (htgs == false)
+                        if (sharesGroupWithNextOuter == false)
                         {
                             sheathinLayerIndex++;
                         }
@@ -211,7 +211,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Frame
 
                     layers[i].IndexFromCore = internalLayerIndex;
 
-                    if (htgs == false)
+                    if (sharesGroupWithNextOuter == false)
                     {
                         internalLayerIndex++;
                     }
@@ -228,13 +228,13 @@ namespace SelteRio.CncWood.BuisnessLogic.Frame
                 {
                     // On the side after the core, the group is compared with the next outer layer
                     // at i + 1.
-                    var htgs = i + 1 < layers.Count && layers[i].GroupUid.Equals(layers[i + 1].GroupUid, StringComparison.InvariantCultureIgnoreCase);
+                    var sharesGroupWithNextOuter = i + 1 < layers.Count && layers[i].GroupUid.Equals(layers[i + 1].GroupUid, StringComparison.InvariantCultureIgnoreCase);
 
                     if (layers[i].IsSheating())
                     {
                         layers[i].SheathinIndexFromCore = sheathinLayerIndex;
 
-                        if (htgs == false)
+                        if (sharesGroupWithNextOuter == false)
                         {
                             sheathinLayerIndex++;
                         }
@@ -242,7 +242,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Frame
 
                     layers[i].IndexFromCore = internalLayerIndex;
 
-                    if (htgs == false)
+                    if (sharesGroupWithNextOuter == false)
                     {
                         internalLayerIndex++;
                     }
@@ -276,8 +276,8 @@ namespace SelteRio.CncWood.BuisnessLogic.Frame
 
                 // The parsing plane normal follows the export side, not the layer's side. Exterior
                 // layers parse on their outer face, interior layers on their inner face.
-                var crn = frame.ExportFlipped ? frame.GetFrameVectors().Normal.Negate() : frame.GetFrameVectors().Normal;
-                layers[i].CurvesParsingPlane = layers[i].IsExteriorFromCore ? layers[i].ExternalFromCoreP.Origin.NewPlane(crn) : layers[i].InternalFromCoreP.Origin.NewPlane(crn);
+                var parsingPlaneNormal = frame.ExportFlipped ? frame.GetFrameVectors().Normal.Negate() : frame.GetFrameVectors().Normal;
+                layers[i].CurvesParsingPlane = layers[i].IsExteriorFromCore ? layers[i].ExternalFromCoreP.Origin.NewPlane(parsingPlaneNormal) : layers[i].InternalFromCoreP.Origin.NewPlane(parsingPlaneNormal);
             }
         }
     }
