@@ -91,15 +91,15 @@ namespace SelteRio.CncWood.BuisnessLogic.CncDataFormat.Implementations.EasyFrame
                                 StructureName = structure.ComponentName,
                                 MaterialName = ezfPart.Material,
                                 PartTypeName = ezfPart.PartTypeName,
-                                ElevationPoints = ezfPart.ElevationPoints.Select(pp => new EzxPoint2d()
+                                ElevationPoints = ezfPart.ElevationPoints.Select(point => new EzxPoint2d()
                                 {
-                                    X = pp.X,
-                                    Y = pp.Y,
+                                    X = point.X,
+                                    Y = point.Y,
                                 }).ToList(),
-                                PlanviewPoints = ezfPart.PlanviewPoints.Select(pp => new EzxPoint2d()
+                                PlanviewPoints = ezfPart.PlanviewPoints.Select(point => new EzxPoint2d()
                                 {
-                                    X = pp.X,
-                                    Y = pp.Y,
+                                    X = point.X,
+                                    Y = point.Y,
                                 }).ToList(),
                             };
 
@@ -114,20 +114,20 @@ namespace SelteRio.CncWood.BuisnessLogic.CncDataFormat.Implementations.EasyFrame
                             // Parts are matched by unique id; with a null element list, or no
                             // match, the part keeps no diameter. Find returns the first match
                             // only.
-                            var structuralEelementData = structuralElements?.Find(x => x.P.PartUniqueId == ezfPart.PartUniqueId);
-                            if (structuralEelementData != null)
+                            var structuralElementData = structuralElements?.Find(x => x.P.PartUniqueId == ezfPart.PartUniqueId);
+                            if (structuralElementData != null)
                             {
-                                var pa = structuralEelementData.E.GetTypeParameter("Hole Radius");
-                                if(pa != null)
+                                var holeRadiusParameter = structuralElementData.E.GetTypeParameter("Hole Radius");
+                                if(holeRadiusParameter != null)
                                 {
                                     optional.SerializeDiameter = true;
                                     // The type parameter holds a radius, so it is doubled to a
                                     // diameter before unit conversion.
-                                    optional.Diameter = pa.GetParameterValueAsDoubleNotNullable() *2;
+                                    optional.Diameter = holeRadiusParameter.GetParameterValueAsDoubleNotNullable() *2;
                                     // Converts from internal API units to decimal inches rounded
                                     // to 3 places, then the next line rounds again to 2 places, so
                                     // a 0.75 inch radius is written as 1.5.
-                                    optional.Diameter = MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(optional.Diameter,structuralEelementData.E.Document, 3);
+                                    optional.Diameter = MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(optional.Diameter,structuralElementData.E.Document, 3);
                                     optional.Diameter = System.Math.Round(optional.Diameter, 2);
                                 }
                             }
