@@ -68,15 +68,15 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
             // comparison is false and nothing is added.
             if (_exportConfigurationRepository.Configurations?.Count() == 0)
             {
-                var ec = ExportConfiguration.Init(_docH);
-                ec.IsPredefinedConfig = true;
-                ec.ConfigurationName = "Default Configuration";
-                ec.Persist("Default Configuration");
-                _exportConfigs.Add(ec);
+                var defaultConfig = ExportConfiguration.Init(_docH);
+                defaultConfig.IsPredefinedConfig = true;
+                defaultConfig.ConfigurationName = "Default Configuration";
+                defaultConfig.Persist("Default Configuration");
+                _exportConfigs.Add(defaultConfig);
             }
 
             // Advanced setups live in a "CNC Configurations" subfolder of the active setup
-            // location. Line 136 builds the same path again.
+            // location. Provide(ExportConfiguration) builds the same path again.
             _pathToAdvancedConfigs = Path.Combine(_pathToConfigs, "CNC Configurations");
             _advancedConfigRepository = new AdvancedConfigRepository(_pathToAdvancedConfigs);
             _advancedConfigs = _advancedConfigRepository.GetConfigBaseInfo();
@@ -84,9 +84,9 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
             // list and is never persisted.
             if (_advancedConfigRepository.Configurations?.Count() == 0)
             {
-                var c = AdvancedConfigVM.Init();
-                c.ConfigurationName = "-- Select Configuration --";
-                _advancedConfigs.Add(c);
+                var placeholderConfig = AdvancedConfigVM.Init();
+                placeholderConfig.ConfigurationName = "-- Select Configuration --";
+                _advancedConfigs.Add(placeholderConfig);
             }
         }
 
@@ -250,7 +250,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
 
                                     if (item.FilterRules != null)
                                     {
-                                        ret.NailingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FilterRules, _availableFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList()));
+                                        ret.NailingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FilterRules, _availableFilters.Select(x => x).ToList()));
                                     }
                                     else
                                     {
@@ -258,7 +258,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                                     }
                                     if (item.SidingFilterRules != null)
                                     {
-                                        ret.SidingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.SidingFilterRules, _availableFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList()));
+                                        ret.SidingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.SidingFilterRules, _availableFilters.Select(x => x).ToList()));
                                     }
                                     else
                                     {
@@ -282,11 +282,11 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                                     // Items without rules keep whatever Filter they already hold.
                                     if (item.StudsFilter.FilterRules != null)
                                     {
-                                        item.StudsFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.StudsFilter.FilterRules, _availableFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList());
+                                        item.StudsFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.StudsFilter.FilterRules, _availableFilters.Select(x => x).ToList());
                                     }
                                     if (item.FrameFilter.FilterRules != null)
                                     {
-                                        item.FrameFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FrameFilter.FilterRules, _availableFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList());
+                                        item.FrameFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FrameFilter.FilterRules, _availableFilters.Select(x => x).ToList());
                                     }
                                 }
                             }
@@ -295,12 +295,12 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                             // Smart offset type.
                             if (ret.AdvancedConfig.SheatingInteriorNailingSettings?.ConfigItems.Find(x => x.NailingOffsetType == NailingLineOffsetType.Smart) != null)
                             {
-                                ret.AdvancedConfig.SheatingInteriorNailingSettings.AvailableNailersFilters = _availableFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList();
+                                ret.AdvancedConfig.SheatingInteriorNailingSettings.AvailableNailersFilters = _availableFilters.Select(x => x).ToList();
                             }
 
                             if (ret.AdvancedConfig.SheatingExteriorNailingSettings?.ConfigItems.Find(x => x.NailingOffsetType == NailingLineOffsetType.Smart) != null)
                             {
-                                ret.AdvancedConfig.SheatingExteriorNailingSettings.AvailableNailersFilters = _availableFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList();
+                                ret.AdvancedConfig.SheatingExteriorNailingSettings.AvailableNailersFilters = _availableFilters.Select(x => x).ToList();
                             }
 
                             //prepare parts filtring
@@ -313,11 +313,11 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
 
                                 if (ret.AdvancedConfig.SheatingInteriorNailingSettings?.PartsFilterRules != null)
                                 {
-                                    ret.AdvancedConfig.SheatingInteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList());
+                                    ret.AdvancedConfig.SheatingInteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => x).ToList());
                                 }
                                 if (ret.AdvancedConfig.SheatingExteriorNailingSettings?.PartsFilterRules != null)
                                 {
-                                    ret.AdvancedConfig.SheatingExteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => (IFilterBy<Element, Parameter, object>)x).ToList());
+                                    ret.AdvancedConfig.SheatingExteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => x).ToList());
                                 }
                             }
 
