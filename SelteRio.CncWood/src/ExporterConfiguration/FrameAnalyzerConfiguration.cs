@@ -279,7 +279,6 @@ public class FrameAnalyzerConfiguration : IEquatable<FrameAnalyzerConfiguration>
                         availableFrameElementsFilters.Select(x => x).ToList();
                 }
 
-                ;
                 // This is the same rule for the exterior sheathing nailing settings.
                 if (AdvancedConfig.SheatingExteriorNailingSettings?.ConfigItems
                                   .Find(x =>
@@ -552,7 +551,7 @@ public class FrameAnalyzerConfiguration : IEquatable<FrameAnalyzerConfiguration>
             // The Any check avoids the loop when no sheet has its own config. The loop then finds
             // the first match in sheet order.
             if (layer != null && !layer.Sheets.IsNullOrEmptyIList() && 
-                layer.Sheets.Any(sheat => SeparatePartsConfig.ContainsKey(sheat.ElementUID)))
+                layer.Sheets.Any(sheet => SeparatePartsConfig.ContainsKey(sheet.ElementUID)))
             {
                 foreach (var layerSheet in layer.Sheets)
                 {
