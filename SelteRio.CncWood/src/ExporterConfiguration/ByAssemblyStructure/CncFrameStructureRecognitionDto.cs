@@ -56,41 +56,41 @@ public class CncFrameStructureRecognitionDto
         };
     }
 
-    private static CncFrameStructureRecognitionDto CheckAndSetDefaultValues(CncFrameStructureRecognitionDto arg)
+    private static CncFrameStructureRecognitionDto CheckAndSetDefaultValues(CncFrameStructureRecognitionDto configuration)
     {
         // A null load result passes through unchanged; the default provider is expected to handle
         // missing files.
-        if (arg is null) { return arg; }
+        if (configuration is null) { return configuration; }
 
-        arg.ResaveRequired = arg.GetVersion().CompareTo(GetCurrentVersinForConfiguration()) < 0;
-        arg.VersionString = GetCurrentVersinForConfiguration().ToString();
+        configuration.ResaveRequired = configuration.GetVersion().CompareTo(GetCurrentVersinForConfiguration()) < 0;
+        configuration.VersionString = GetCurrentVersinForConfiguration().ToString();
 
         // Nested settings absent from older files are created in full before their individual
         // values are checked, so CheckForNullValues never runs on null.
-        if (arg.MemberTypeRecognitionSettings is null)
+        if (configuration.MemberTypeRecognitionSettings is null)
         {
-            arg.MemberTypeRecognitionSettings = CncFrameMemberTypeRecognitionDto.Init();
+            configuration.MemberTypeRecognitionSettings = CncFrameMemberTypeRecognitionDto.Init();
         }
-        arg.MemberTypeRecognitionSettings.CheckForNullValues();
+        configuration.MemberTypeRecognitionSettings.CheckForNullValues();
 
-        if (arg.MemberLayerRecognitionSettings is null)
+        if (configuration.MemberLayerRecognitionSettings is null)
         {
-            arg.MemberLayerRecognitionSettings = CncFrameMemberLayerLocationDto.Init();
+            configuration.MemberLayerRecognitionSettings = CncFrameMemberLayerLocationDto.Init();
         }
-        arg.MemberLayerRecognitionSettings.CheckForNullValues();
+        configuration.MemberLayerRecognitionSettings.CheckForNullValues();
 
 
-        if (string.IsNullOrWhiteSpace(arg.MemberModuleGroupParameter))
+        if (string.IsNullOrWhiteSpace(configuration.MemberModuleGroupParameter))
         {
-            arg.MemberModuleGroupParameter = GetDefaultMemberModuleGroupParameter();
-        }
-
-        if (string.IsNullOrWhiteSpace(arg.MemberExcludeParameter))
-        {
-            arg.MemberExcludeParameter = GetDefaultMemberExcludeParameter();
+            configuration.MemberModuleGroupParameter = GetDefaultMemberModuleGroupParameter();
         }
 
-        return arg;
+        if (string.IsNullOrWhiteSpace(configuration.MemberExcludeParameter))
+        {
+            configuration.MemberExcludeParameter = GetDefaultMemberExcludeParameter();
+        }
+
+        return configuration;
     }
 
     /// <summary>
@@ -123,9 +123,9 @@ public class CncFrameStructureRecognitionDto
         return "CNC Exclude";
     }
 
-    private static bool IsConfigurationResaveRequired(CncFrameStructureRecognitionDto arg)
+    private static bool IsConfigurationResaveRequired(CncFrameStructureRecognitionDto configuration)
     {
-        return arg is not null && arg.ResaveRequired;
+        return configuration is not null && configuration.ResaveRequired;
     }
 }
 
