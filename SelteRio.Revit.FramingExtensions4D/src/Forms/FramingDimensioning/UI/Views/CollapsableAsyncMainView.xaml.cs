@@ -76,25 +76,22 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
             // The enum is passed by reference with size sizeof(int) because DWM expects a 32-bit
             // value. The returned HRESULT is not checked, so on systems without this attribute the
             // corners simply stay as they are.
-            int result = DwmSetWindowAttribute(hwnd, DwmwaWindowCornerPreference, ref preference, sizeof(int));
+            DwmSetWindowAttribute(hwnd, DwmwaWindowCornerPreference, ref preference, sizeof(int));
         }
 
         private void OnCloseClick(object sender, System.Windows.RoutedEventArgs e)
         {
             // The close button sits inside the window template, so the owning window is reached
             // through TemplatedParent; a sender used outside that template makes this cast fail.
-            var templatedParent = ((FrameworkElement)sender).TemplatedParent;
-            var win = (Window)templatedParent;
+            var win = (Window)((FrameworkElement)sender).TemplatedParent;
 
             win.Close();
         }
 
         protected void OnWindowSizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
         {
-            var size = e.NewSize;
-            var sizeBefore = e.PreviousSize;
-            var width = size.Width;
-            var widthBefore = sizeBefore.Width;
+            var width = e.NewSize.Width;
+            var widthBefore = e.PreviousSize.Width;
 
             // Runs once, on the first resize that has a nonzero previous width; that width then
             // becomes the expanded width restored by the collapse button.
