@@ -29,9 +29,9 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
 			// Detaching first keeps the view model's own CloseView from raising Close back into
 			// this window.
 			Closing -= ViewClosing;
-			var mainForm = (Forms.FramingDimensioning.UI.ViewModels.ConfigurationSettingsMainViewModel)DataContext;
-			mainForm.Close -= CloseView;
-			mainForm.CloseView(false);
+			var viewModel = (ViewModels.ConfigurationSettingsMainViewModel)DataContext;
+			viewModel.Close -= CloseView;
+			viewModel.CloseView(false);
 			DialogResult = false;
 			DataContext = null;
 		}

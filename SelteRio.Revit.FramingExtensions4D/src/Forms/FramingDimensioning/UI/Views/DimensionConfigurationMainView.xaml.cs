@@ -31,9 +31,9 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
 		private void ViewClosing(object sender, CancelEventArgs e)
 		{
 			Closing -= ViewClosing;
-			var mainForm = (DimensionConfigurationMainViewModel)DataContext;
-			mainForm.Close -= CloseView;
-			mainForm.CloseView(false);
+			var viewModel = (DimensionConfigurationMainViewModel)DataContext;
+			viewModel.Close -= CloseView;
+			viewModel.CloseView(false);
 			DialogResult = false;
 			DataContext = null;
 		}
