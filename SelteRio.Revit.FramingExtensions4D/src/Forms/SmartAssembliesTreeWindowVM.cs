@@ -86,7 +86,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
             // a refresh.
             _sas.DimesnionPrioritys.Priority.ForEach(x => { x.PropertyChanged += SettingsChangeed; });
             _sas.DimesnionPrioritys.NotePositioningSettings.PropertyChanged += SettingsChangeed;
-            TestInit();
+            InitTreeNodes();
         }
 
         
@@ -94,18 +94,18 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
         /// Adds the nodes in display order. Within Main Element Geometry, the tab order is the
         /// order of the collection below.
         /// </summary>
-        private void TestInit()
+        private void InitTreeNodes()
         {
-            var cmInViewTabProvider = new CommonDimensioningInViewTabProvider();
+            var commonDimensioningInViewTabProvider = new CommonDimensioningInViewTabProvider();
             var dimensioningRulesTabProvider = new DimensioningRulesTabProvider();
-            var nonDtadrTabProvider = new NonStandartCutsTabProvider();
-            var durdtTabProvider = new StandartCutsTabProvider();
+            var nonStandartCutsTabProvider = new NonStandartCutsTabProvider();
+            var standartCutsTabProvider = new StandartCutsTabProvider();
             var openingsTabProvider = new OpeningsTabProvider();
-            var mesoeTabProvider = new MeSlitOnEqualityTabProvider();
+            var splitOnEqualityTabProvider = new MeSlitOnEqualityTabProvider();
             var smartDimensioningTabProvider = new SmartDimensioningTabProvider();
             var mainGeometryNode = new TreeViewNodeProvider("Main Element Geometry",
                 new ObservableCollectionEx<ITreeViewTabProvider>
-                { cmInViewTabProvider, dimensioningRulesTabProvider, nonDtadrTabProvider, durdtTabProvider, openingsTabProvider, mesoeTabProvider },
+                { commonDimensioningInViewTabProvider, dimensioningRulesTabProvider, nonStandartCutsTabProvider, standartCutsTabProvider, openingsTabProvider, splitOnEqualityTabProvider },
                 "MainElementGeometry");
             mainGeometryNode.ImageResourceName = "pack://application:,,,/SelteRio.Revit.FramingExtensions4D;component" + @"\Forms\Resources\Images\SM\Tree\MainGeometry.png";
             var smartDimensionsTabsTreeNode = new TreeViewNodeProvider("Smart Dimensions",
@@ -194,12 +194,12 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
                 {
                     // Find returns the first selected item. If none is selected, the side image
                     // keeps its base name.
-                    var seleted = settings.DimesnionPrioritys.Priority.Find(x => x.IsSelected);
-                    if (seleted != null)
+                    var selected = settings.DimesnionPrioritys.Priority.Find(x => x.IsSelected);
+                    if (selected != null)
                     {
                         // Types with no suffix keep the base image. Standard and Floor share the
                         // "HE" image.
-                        switch (seleted.Item)
+                        switch (selected.Item)
                         {
                             case DimensionableItemType.All:
                                 break;
