@@ -1330,7 +1330,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
                                        // visited below.
                                        if (tab.TAG != "CustomHeaderSill" && tab.TAG != "JoinedOpeningBottomTrimmer" && tab.TAG != "JoinedTrimmerCustomType")
                                         {
-                                            string name = GetTabName(Ct, tab.TAG, tab.GroupName, ((IRuleParameterExtendedProvider)tab).StudsType, mt);
+                                            string name = GetTabName(Ct, tab.TAG, tab.GroupName, tab.StudsType, mt);
                                             // Nogging tabs get their index as a Roman numeral
                                             // after the name. The method name says the first index
                                             // gets no suffix. Nogging blocks use their own index
@@ -1338,8 +1338,8 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
                                             if (tab is NoggingInfoVM)
                                                 tab.DisplayName = name + NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(((NoggingInfoVM)tab).Index);
                                             else
-                                            if (tab is NoggingBlockVm arg)
-                                                tab.DisplayName = name + arg.GetIndexString();
+                                            if (tab is NoggingBlockVm noggingBlock)
+                                                tab.DisplayName = name + noggingBlock.GetIndexString();
                                             else
                                                 tab.DisplayName = name;
                                         }
@@ -1347,24 +1347,24 @@ namespace SelteRio.Revit.FramingExtensions4D.Forms
                                         // Opening providers with two tabs hold more providers
                                         // inside parameter values. These are renamed by the same
                                         // rules, with their own failure handling.
-                                        if (tab is DoubleTabOpeningRuleParameterProviderBase t)
+                                        if (tab is DoubleTabOpeningRuleParameterProviderBase doubleTabProvider)
                                         {
                                             try
                                             {
-                                                foreach (var p in t.RuleParameters)
+                                                foreach (var parameter in doubleTabProvider.RuleParameters)
                                                 {
-                                                    if (p.ValueObject is ObservableCollectionEx<IRuleParameterExtendedProvider> vl)
+                                                    if (parameter.ValueObject is ObservableCollectionEx<IRuleParameterExtendedProvider> nestedProviders)
                                                     {
-                                                        foreach (IRuleParameterExtendedProvider provider in vl)
+                                                        foreach (IRuleParameterExtendedProvider provider in nestedProviders)
                                                         {
                                                             if (provider != null && provider.TAG != "CustomHeaderSill" && provider.TAG != "CustomDisplayName")
                                                             {
-                                                                string name = GetTabName(Ct, provider.TAG, provider.GroupName, ((IRuleParameterExtendedProvider)provider).StudsType, mt);
+                                                                string name = GetTabName(Ct, provider.TAG, provider.GroupName, provider.StudsType, mt);
                                                                 if (provider is NoggingInfoVM)
                                                                     provider.DisplayName = name + NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(((NoggingInfoVM)provider).Index);
                                                                 else
-                                                                if (provider is NoggingBlockVm arg2)
-                                                                    provider.DisplayName = name + arg2.GetIndexString();
+                                                                if (provider is NoggingBlockVm nestedNoggingBlock)
+                                                                    provider.DisplayName = name + nestedNoggingBlock.GetIndexString();
                                                                 else
                                                                     provider.DisplayName = name;
                                                             }
