@@ -22,7 +22,7 @@ namespace SelteRio.CncWood.ExporterConfiguration.OrderFramesBy
 
         public OrderByViewModel<Element> OrderByVM => _framesOrderBy.OrderByVM;
 
-        public OrderByViewModel<Element> FramesOrderByVM => _membersOrderBy.OrderByVM;
+        public OrderByViewModel<Element> MembersOrderByVM => _membersOrderBy.OrderByVM;
 
         public OriginPointCalculationType FrameOriginPointBy
         {
