@@ -250,7 +250,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
 
                                     if (item.FilterRules != null)
                                     {
-                                        ret.NailingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FilterRules, _availableFilters.Select(x => x).ToList()));
+                                        ret.NailingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FilterRules, _availableFilters.ToList()));
                                     }
                                     else
                                     {
@@ -258,7 +258,7 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                                     }
                                     if (item.SidingFilterRules != null)
                                     {
-                                        ret.SidingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.SidingFilterRules, _availableFilters.Select(x => x).ToList()));
+                                        ret.SidingElementsFiltering.Add(FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.SidingFilterRules, _availableFilters.ToList()));
                                     }
                                     else
                                     {
@@ -282,11 +282,11 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                                     // Items without rules keep whatever Filter they already hold.
                                     if (item.StudsFilter.FilterRules != null)
                                     {
-                                        item.StudsFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.StudsFilter.FilterRules, _availableFilters.Select(x => x).ToList());
+                                        item.StudsFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.StudsFilter.FilterRules, _availableFilters.ToList());
                                     }
                                     if (item.FrameFilter.FilterRules != null)
                                     {
-                                        item.FrameFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FrameFilter.FilterRules, _availableFilters.Select(x => x).ToList());
+                                        item.FrameFilter.Filter = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(item.FrameFilter.FilterRules, _availableFilters.ToList());
                                     }
                                 }
                             }
@@ -295,12 +295,12 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
                             // Smart offset type.
                             if (ret.AdvancedConfig.SheatingInteriorNailingSettings?.ConfigItems.Find(x => x.NailingOffsetType == NailingLineOffsetType.Smart) != null)
                             {
-                                ret.AdvancedConfig.SheatingInteriorNailingSettings.AvailableNailersFilters = _availableFilters.Select(x => x).ToList();
+                                ret.AdvancedConfig.SheatingInteriorNailingSettings.AvailableNailersFilters = _availableFilters.ToList();
                             }
 
                             if (ret.AdvancedConfig.SheatingExteriorNailingSettings?.ConfigItems.Find(x => x.NailingOffsetType == NailingLineOffsetType.Smart) != null)
                             {
-                                ret.AdvancedConfig.SheatingExteriorNailingSettings.AvailableNailersFilters = _availableFilters.Select(x => x).ToList();
+                                ret.AdvancedConfig.SheatingExteriorNailingSettings.AvailableNailersFilters = _availableFilters.ToList();
                             }
 
                             //prepare parts filtring
@@ -313,11 +313,11 @@ namespace SelteRio.CncWood.BuisnessLogic.Export
 
                                 if (ret.AdvancedConfig.SheatingInteriorNailingSettings?.PartsFilterRules != null)
                                 {
-                                    ret.AdvancedConfig.SheatingInteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => x).ToList());
+                                    ret.AdvancedConfig.SheatingInteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingInteriorNailingSettings.PartsFilterRules, _availablepartsFilters.ToList());
                                 }
                                 if (ret.AdvancedConfig.SheatingExteriorNailingSettings?.PartsFilterRules != null)
                                 {
-                                    ret.AdvancedConfig.SheatingExteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules, _availablepartsFilters.Select(x => x).ToList());
+                                    ret.AdvancedConfig.SheatingExteriorNailingSettings.NailingPartsFiltering = FilteringRulesConverterToFilter<Element, Parameter>.ConstructFilter(ret.AdvancedConfig.SheatingExteriorNailingSettings.PartsFilterRules, _availablepartsFilters.ToList());
                                 }
                             }
 
