@@ -12,7 +12,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Filters.SmartDimensions.UI.
         /// </summary>
         bool _front = true;
         bool _side = true;
-        bool _isMainGeomentryFrontEnabled = true;
+        bool _isMainGeomentryFrontReadOnly = true;
 
         public VisibilityVM()
         {
@@ -64,11 +64,11 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Filters.SmartDimensions.UI.
         {
             get
             {
-                return _isMainGeomentryFrontEnabled;
+                return _isMainGeomentryFrontReadOnly;
             }
             set
             {
-                _isMainGeomentryFrontEnabled = value;
+                _isMainGeomentryFrontReadOnly = value;
                 OnPropertyChanged("IsMainGeomentryFrontReadOnly");
             }
         }
