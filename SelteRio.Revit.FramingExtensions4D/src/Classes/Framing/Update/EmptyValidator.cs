@@ -5,7 +5,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Framing.Update
     /// </summary>
     public class EmptyValidator : IOpeningCurveValidator
     {
-        public bool IsCurveValidForFrame(Autodesk.Revit.DB.Curve c)
+        public bool IsCurveValidForFrame(Autodesk.Revit.DB.Curve curve)
         {
             // Parameter is never read, so even a null curve passes.
             return true;

@@ -5,6 +5,6 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Framing.Update
     /// </summary>
     public interface IOpeningCurveValidator
     {
-        bool IsCurveValidForFrame(Autodesk.Revit.DB.Curve c);
+        bool IsCurveValidForFrame(Autodesk.Revit.DB.Curve curve);
     }
 }

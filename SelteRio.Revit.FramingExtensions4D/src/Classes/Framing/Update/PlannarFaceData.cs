@@ -7,7 +7,7 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Framing.Update
     /// </summary>
     public class PlannarFaceData
     {
-        private Transform _t;
+        private Transform _transform;
 
         private XYZ _normal;
         private XYZ _origin;

@@ -40,10 +40,10 @@ namespace SelteRio.Revit.FramingExtensions4D.Classes.Framing.Update
         /// <summary>
         /// Either argument may be null, and both may be the same instance.
         /// </summary>
-        public TwoBoundingPlanesOfElement(PlannarFaceData pfd1, PlannarFaceData pfd2)
+        public TwoBoundingPlanesOfElement(PlannarFaceData side1, PlannarFaceData side2)
         {
-            Side1 = pfd1;
-            Side2 = pfd2;
+            Side1 = side1;
+            Side2 = side2;
         }
     }
 }
