@@ -29,14 +29,14 @@ public class OriginalTypeInfoNotFoundInCurrentProject
         Depth = commonTypeInfo.Depth;
     }
     
-    public OriginalTypeInfoNotFoundInCurrentProject(SerializedType commonTypeInfo)
+    public OriginalTypeInfoNotFoundInCurrentProject(SerializedType serializedType)
     {
-        TypeName = commonTypeInfo.TypeName;
-        TypeFamilyName = commonTypeInfo.TypeFamilyName;
-        TypeUID = commonTypeInfo.TypeUID;
+        TypeName = serializedType.TypeName;
+        TypeFamilyName = serializedType.TypeFamilyName;
+        TypeUID = serializedType.TypeUID;
         
-        Width = commonTypeInfo.Width;
-        Depth = commonTypeInfo.Depth;
+        Width = serializedType.Width;
+        Depth = serializedType.Depth;
     }
     
     public OriginalTypeInfoNotFoundInCurrentProject(string typeFamilyName, string typeName, string typeUid, double width, double depth)
@@ -64,11 +64,11 @@ public class OriginalTypeInfoNotFoundInCurrentProject
     /// <summary>
     /// Same identity rule as the overload above, for stored type data.
     /// </summary>
-    public bool IsEqaulTo(SerializedType commonTypeInfo)
+    public bool IsEqaulTo(SerializedType serializedType)
     {
-               return commonTypeInfo is not null && 
-               commonTypeInfo.TypeName == TypeName && 
-               commonTypeInfo.TypeFamilyName == TypeFamilyName && 
-               commonTypeInfo.TypeUID == TypeUID;
+               return serializedType is not null && 
+               serializedType.TypeName == TypeName && 
+               serializedType.TypeFamilyName == TypeFamilyName && 
+               serializedType.TypeUID == TypeUID;
     }
 }
