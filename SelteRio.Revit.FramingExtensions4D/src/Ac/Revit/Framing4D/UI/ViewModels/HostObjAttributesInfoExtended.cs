@@ -48,7 +48,7 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
                 if (FrameHostType is Autodesk.Revit.DB.WallType
                     {
                         Kind: Autodesk.Revit.DB.WallKind.Curtain
-                    } wallType)
+                    })
                 {
                     return Visibility.Visible;
                 }
