@@ -57,8 +57,8 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
             {
                 // Only members that have a usage, a layer value and a solid centre are kept, so
                 // members without geometry never reach any layer.
-                var framingAssemblyFramingLayers = GetFrameGeneratingMembers(framedHost);
-                if (framingAssemblyFramingLayers.IsEmpty()) return null;
+                var frameGeneratingMembers = GetFrameGeneratingMembers(framedHost);
+                if (frameGeneratingMembers.IsEmpty()) return null;
 
                 // Without compound structure layers there is nothing to sort members into, so no
                 // frame is produced.
@@ -80,7 +80,7 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
                     // Members is passed by ref and matched members are removed from it, so each
                     // member lands in the first layer whose boundaries contain its centre.
                     // Whatever is left over is handled after the loop.
-                    framingLayer = CollectLayerMembers(framingLayer, ref framingAssemblyFramingLayers);
+                    framingLayer = CollectLayerMembers(framingLayer, ref frameGeneratingMembers);
 
                     // Index 0 marks the main layer and -1 marks an unreadable layer value. The
                     // layer reads it from its first main element only.
@@ -113,8 +113,8 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
 
                 // Members whose centre fell outside every layer are attached instead by matching
                 // their layer parameter text against each layer's first main element.
-                if (framingAssemblyFramingLayers.IsNotEmpty())
-                    AddStructuralMembersToAppropriateLevelByLevelAbbreviation(frameLayers, framingAssemblyFramingLayers);
+                if (frameGeneratingMembers.IsNotEmpty())
+                    AddStructuralMembersToAppropriateLevelByLevelAbbreviation(frameLayers, frameGeneratingMembers);
 
                 // Split layers keep the GroupUid of their source layer. The grouping below relies
                 // on this to give both halves the same LayerIndex.
@@ -276,12 +276,12 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
                 {
                     if (!frameLayer.IsMain && frameLayer.LayerElements.IsNotEmpty() && frameLayer.LayerParts.IsNotEmpty())
                     {
-                        var layerWithFraming = SeparateLayerByFramingAndPaneling(frameLayer, cncFrame);
+                        var splitLayers = SeparateLayerByFramingAndPaneling(frameLayer, cncFrame);
                         // An empty result means the split failed, so the original layer is kept as
                         // it is.
-                        if (layerWithFraming.IsNotEmpty()) //add framing and paneling
+                        if (splitLayers.IsNotEmpty()) //add framing and paneling
                         {
-                            result.AddRange(layerWithFraming);
+                            result.AddRange(splitLayers);
                             continue;
                         }
                     }
@@ -311,27 +311,6 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
             {
                 var layerInfo = frameLayer.GetCompoundStructureLayerInfo();
 
-                var framingLayer = FrameLayerM.Init(cncFrame, layerInfo.Layer.Width)
-                    .SetIsVirtualByCompoundLayerStructureInfo(layerInfo.IsVirtualLayer())
-                    .SetLayerMaterial(CollectorUtils.GetElement(_docH.Doc, layerInfo.Layer?.MaterialId) as Material)
-                    .SetLayerFunction(layerInfo.Layer.Function);
-                framingLayer = CncFrameFactory.CalculateInteriorExteriorPlanesByFrameNorma(layerInfo, cncFrame, framingLayer);
-                framingLayer.IndexFromCore = frameLayer.IndexFromCore;
-                framingLayer.IsExteriorFromCore = frameLayer.IsExteriorFromCore;
-                framingLayer.SetFrameLayerType(DefineFrameLayerType(frameLayer.LayerParts.FirstOrDefault(), layerInfo));
-                framingLayer.SetFrameConfigurationType(DefineConfigurationLayerType(frameLayer.LayerParts.FirstOrDefault(), layerInfo));
-                framingLayer.SetLayerDesignationType(DefineLayerDesignation(frameLayer.LayerParts.FirstOrDefault(), layerInfo));
-                // Neither half counts as split into parts, whatever the source layer was flagged
-                // as.
-                framingLayer.SetWasSplitAdditionallySplitToParts(false);
-                framingLayer.LayerParts = frameLayer.LayerParts.ToList();
-                framingLayer.LayerPartsWithExcluded = frameLayer.LayerPartsWithExcluded.ToList();
-                // Both halves get their own copy of the nailing-free-zone list.
-                framingLayer.LayerNailingFreeZoneElements = frameLayer.LayerNailingFreeZoneElements.ToList();
-                framingLayer = CollectModules(framingLayer);
-                framingLayer.GroupUid = frameLayer.GroupUid;
-                result.Add(framingLayer);
-
                 var panelingLayer = FrameLayerM.Init(cncFrame, layerInfo.Layer.Width)
                     .SetIsVirtualByCompoundLayerStructureInfo(layerInfo.IsVirtualLayer())
                     .SetLayerMaterial(CollectorUtils.GetElement(_docH.Doc, layerInfo.Layer?.MaterialId) as Material)
@@ -339,16 +318,37 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
                 panelingLayer = CncFrameFactory.CalculateInteriorExteriorPlanesByFrameNorma(layerInfo, cncFrame, panelingLayer);
                 panelingLayer.IndexFromCore = frameLayer.IndexFromCore;
                 panelingLayer.IsExteriorFromCore = frameLayer.IsExteriorFromCore;
-                panelingLayer.SetFrameLayerType(DefineFrameLayerType(frameLayer.LayerElements.FirstOrDefault(), layerInfo));
-                panelingLayer.SetFrameConfigurationType(DefineConfigurationLayerType(frameLayer.LayerElements.FirstOrDefault(), layerInfo));
-                panelingLayer.SetLayerDesignationType(DefineLayerDesignation(frameLayer.LayerElements.FirstOrDefault(), layerInfo));
+                panelingLayer.SetFrameLayerType(DefineFrameLayerType(frameLayer.LayerParts.FirstOrDefault(), layerInfo));
+                panelingLayer.SetFrameConfigurationType(DefineConfigurationLayerType(frameLayer.LayerParts.FirstOrDefault(), layerInfo));
+                panelingLayer.SetLayerDesignationType(DefineLayerDesignation(frameLayer.LayerParts.FirstOrDefault(), layerInfo));
+                // Neither half counts as split into parts, whatever the source layer was flagged
+                // as.
                 panelingLayer.SetWasSplitAdditionallySplitToParts(false);
-                panelingLayer.LayerElements = frameLayer.LayerElements.ToList();
-                panelingLayer.ExcludedLayerElements = frameLayer.ExcludedLayerElements.ToList();
+                panelingLayer.LayerParts = frameLayer.LayerParts.ToList();
+                panelingLayer.LayerPartsWithExcluded = frameLayer.LayerPartsWithExcluded.ToList();
+                // Both halves get their own copy of the nailing-free-zone list.
                 panelingLayer.LayerNailingFreeZoneElements = frameLayer.LayerNailingFreeZoneElements.ToList();
                 panelingLayer = CollectModules(panelingLayer);
                 panelingLayer.GroupUid = frameLayer.GroupUid;
                 result.Add(panelingLayer);
+
+                var framingLayer = FrameLayerM.Init(cncFrame, layerInfo.Layer.Width)
+                    .SetIsVirtualByCompoundLayerStructureInfo(layerInfo.IsVirtualLayer())
+                    .SetLayerMaterial(CollectorUtils.GetElement(_docH.Doc, layerInfo.Layer?.MaterialId) as Material)
+                    .SetLayerFunction(layerInfo.Layer.Function);
+                framingLayer = CncFrameFactory.CalculateInteriorExteriorPlanesByFrameNorma(layerInfo, cncFrame, framingLayer);
+                framingLayer.IndexFromCore = frameLayer.IndexFromCore;
+                framingLayer.IsExteriorFromCore = frameLayer.IsExteriorFromCore;
+                framingLayer.SetFrameLayerType(DefineFrameLayerType(frameLayer.LayerElements.FirstOrDefault(), layerInfo));
+                framingLayer.SetFrameConfigurationType(DefineConfigurationLayerType(frameLayer.LayerElements.FirstOrDefault(), layerInfo));
+                framingLayer.SetLayerDesignationType(DefineLayerDesignation(frameLayer.LayerElements.FirstOrDefault(), layerInfo));
+                framingLayer.SetWasSplitAdditionallySplitToParts(false);
+                framingLayer.LayerElements = frameLayer.LayerElements.ToList();
+                framingLayer.ExcludedLayerElements = frameLayer.ExcludedLayerElements.ToList();
+                framingLayer.LayerNailingFreeZoneElements = frameLayer.LayerNailingFreeZoneElements.ToList();
+                framingLayer = CollectModules(framingLayer);
+                framingLayer.GroupUid = frameLayer.GroupUid;
+                result.Add(framingLayer);
             }
             catch
             {
@@ -579,14 +579,14 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
 
         private List<Element> GetFrameGeneratingMembers(WallAndFrames framedHost)
         {
-            List<Element> framingAssemblyFramingLayers = new();
+            List<Element> frameGeneratingMembers = new();
             var members = framedHost.GetAssemblyInstance().GetMembers();
             foreach (var member in members)
             {
                 if (IsFrameGeneratingElement(member))
-                    framingAssemblyFramingLayers.Add(member);
+                    frameGeneratingMembers.Add(member);
             }
-            return framingAssemblyFramingLayers;
+            return frameGeneratingMembers;
         }
         
         /// <summary>
@@ -683,7 +683,7 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
                 // When no abbreviation is a prefix, the method returns early with index left at
                 // -1.
                 if (!layerAbbreviations
-                        .Any(internalAbbreviation => layerIndexString.StartsWith(internalAbbreviation, System.StringComparison.InvariantCultureIgnoreCase)))
+                        .Any(abbreviation => layerIndexString.StartsWith(abbreviation, System.StringComparison.InvariantCultureIgnoreCase)))
                     return false;
                 
                 foreach (var abbreviation in layerAbbreviations)
@@ -851,8 +851,7 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
                 {
                     var curve = GeometryLocationUtils.GetLocationCurveCurve(plateMember);
                     if (curve is null) continue;
-                    var endPoints = (plateMember, CurveExtensionsAc.EndPoint(curve, 0), CurveExtensionsAc.EndPoint(curve, 1));
-                    plateEndPoints.Add(endPoints);
+                    plateEndPoints.Add((plateMember, CurveExtensionsAc.EndPoint(curve, 0), CurveExtensionsAc.EndPoint(curve, 1)));
                 }
                 
                 // The top boundary is handled first. A plate that matches both searches ends up
