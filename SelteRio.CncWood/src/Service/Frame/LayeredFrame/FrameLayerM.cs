@@ -1,7 +1,5 @@
 #region NamespaceDeclarations
 
-#region NamespaceDeclarations
-
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -159,8 +157,6 @@ using SelteRio.Revit.ConfigFramework.Collector;
 using SelteRio.Revit.FramingExtensions4D.Factory.BeamLinesFactory.BeamPartsGroupingFactory;
 using SelteRio.Revit.FramingExtensions4D.UI.BeamLineGrouping.ViewModels;
 using ConfigurationType = SelteRio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config.ConfigurationType;
-
-#endregion
 
 #endregion
 
@@ -493,9 +489,9 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
             return this;
         }
 
-        public FrameLayerM SetLayerMaterial(Material m)
+        public FrameLayerM SetLayerMaterial(Material material)
         {
-            this._material = m;
+            this._material = material;
 
             return this;
         }
@@ -535,8 +531,7 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
         public bool MemberIsPad(Element e)
         {
             return LayerTopPads?.Any(x => x.UniqueId == e.UniqueId) == true ||
-                LayerBottomPads?.Any(x => x.UniqueId == e.UniqueId) == true ||
-                false;
+                LayerBottomPads?.Any(x => x.UniqueId == e.UniqueId) == true;
         }
         public bool MemberIsBottomPad(Element e)
         {
@@ -791,9 +786,9 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
         /// interior and exterior planes. Missing planes or any geometry failure make the answer
         /// false.
         /// </summary>
-        public bool IsInBoundaries(XYZ p)
+        public bool IsInBoundaries(XYZ point)
         {
-            if (p == null)
+            if (point == null)
             {
                 return false;
             }
@@ -802,7 +797,7 @@ namespace SelteRio.CncWood.Service.Frame.LayeredFrame
 
             try
             {
-                inLayer = p.NewPlane(this.PI.Normal).Intersect(this.CurveBetweenInteriorAndExterior, false) != null;
+                inLayer = point.NewPlane(this.PI.Normal).Intersect(this.CurveBetweenInteriorAndExterior, false) != null;
             }
             catch { }
 
