@@ -26,17 +26,16 @@ public class SheathingLayerProfileAnalyzer
 
     public static SheathingLayerProfileAnalyzer Create(DocumentContainer docH)
     {
-        var analyzer = new SheathingLayerProfileAnalyzer(docH);
-        return analyzer;
+        return new SheathingLayerProfileAnalyzer(docH);
     }
 
     public Option<SheathingProfileAnalysisResult?> Analyse(IParsedHost parsedFrame, ParsedLayerPaneling parsedLayer)
     {
         List<Solid> sheetSolids = new List<Solid>();
 
-        foreach (var sh in parsedLayer.Sheets)
+        foreach (var sheet in parsedLayer.Sheets)
         {
-            List<Solid> solids = SolidUtilities.GetSolidsByTransforms(sh.E, Transform.Identity, false);
+            List<Solid> solids = SolidUtilities.GetSolidsByTransforms(sheet.E, Transform.Identity, false);
             if (solids.IsNotEmpty())
             {
                 sheetSolids.AddRange(solids);
@@ -102,9 +101,7 @@ public class SheathingLayerProfileAnalyzer
 
         // Sub-profiles whose contour lies wholly inside the side planes of the combined bounds are
         // holes, not edge pieces, so their contours become closed loops of the main profile.
-        var loopsInsideBoundingPlanes = subProfiles.FindAll(subProfile => bp.AreCurvesInsideSidePlanes(subProfile.ContourLoop))?.ToList();
-
-        var insideProfiles = loopsInsideBoundingPlanes;
+        var insideProfiles = subProfiles.FindAll(subProfile => bp.AreCurvesInsideSidePlanes(subProfile.ContourLoop))?.ToList();
 
         if (insideProfiles.IsNotEmpty())
         {
@@ -266,21 +263,21 @@ public class SheathingLayerProfileAnalyzer
 
                 var loopPoints = loop.SelectMany(x => x.EndPoints()).GetDistinctPoints().ToList();
 
-                var xyzs = sideEndPoints.FindAll(sidePoint => loopPoints.Any(loopPoint => sidePoint.ArePointsEqual(loopPoint, tolerance)));
+                var sharedPoints = sideEndPoints.FindAll(sidePoint => loopPoints.Any(loopPoint => sidePoint.ArePointsEqual(loopPoint, tolerance)));
 
                 // Exactly two shared points mean the open loop enters and leaves this side; one
                 // point or three and more leave the loop untouched.
-                if (xyzs.IsNotEmpty() && xyzs.Count == 2)
+                if (sharedPoints.IsNotEmpty() && sharedPoints.Count == 2)
                 {
                     // Finds the first side curve whose end point lies on the loop; the loop curves
                     // are inserted after it, keeping the ordered side continuous.
-                    int index2 = sideCurves.FindIndex(sideCurve => loopPoints.Any(loopPoint => sideCurve.EndPoint(1).ArePointsEqual(loopPoint, tolerance)));
+                    int sideCurveIndex = sideCurves.FindIndex(sideCurve => loopPoints.Any(loopPoint => sideCurve.EndPoint(1).ArePointsEqual(loopPoint, tolerance)));
 
-                    XYZ sideEndPoint = sideCurves[index2].EndPoint(1);
+                    XYZ sideEndPoint = sideCurves[sideCurveIndex].EndPoint(1);
 
                     List<Curve> loopCurvesUntilSideEndPoint = CurvesAnalyzer.FindContourLoop(loop.Find(x => x.IsEndPoint(sideEndPoint, tolerance)), loop, tolerance);
 
-                    sideCurves.InsertRange(index2 + 1, loopCurvesUntilSideEndPoint);
+                    sideCurves.InsertRange(sideCurveIndex + 1, loopCurvesUntilSideEndPoint);
 
                     notClosedInnerLoops.RemoveAt(index--);
                 }
