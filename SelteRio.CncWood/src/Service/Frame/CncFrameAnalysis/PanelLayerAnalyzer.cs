@@ -70,8 +70,8 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
             parsedLayer.IsVirtual = layer.IsVirtual;
             if (!CollectionUtils.IsNullOrEmptyIList(layer.LayerParts))
             {
-                var frameVectors = new SelteRio.Revit.FramingExtensions4D.Classes.Profile.FrameVectors((FrameVectorBase.Create(
-                    parsedLayer.ExternalFromCoreP.Normal, parsedFrame.Frame.GetFrameVectors().LeftToRight, parsedFrame.Frame.GetFrameVectors().BottomToTop)));
+                var frameVectors = new SelteRio.Revit.FramingExtensions4D.Classes.Profile.FrameVectors(FrameVectorBase.Create(
+                    parsedLayer.ExternalFromCoreP.Normal, parsedFrame.Frame.GetFrameVectors().LeftToRight, parsedFrame.Frame.GetFrameVectors().BottomToTop));
 
                 foreach (var partX in layer.LayerParts)
                 {
@@ -84,12 +84,12 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
 
                         var partFaces = partX is Part
                                 ? partX.GetFacesAll(ref partTransform)
-                                : (SolidUtilities.GetJoinedSolid(partX, Transform.Identity)).GetFaces();
+                                : SolidUtilities.GetJoinedSolid(partX, Transform.Identity).GetFaces();
 
                         var partFrontFace = PartUtilities.GetPartFrontFace(partFaces, partTransform, parsedLayer.ExternalFromCoreP.Normal);
                         if (partFrontFace != null)
                         {
-                            var bp = BoundingPlanesUtils.DefineBoundingPlanesForFace((partFrontFace), frameVectors);
+                            var bp = BoundingPlanesUtils.DefineBoundingPlanesForFace(partFrontFace, frameVectors);
 
                             if (bp != null && bp.NotEmpty)
                             {

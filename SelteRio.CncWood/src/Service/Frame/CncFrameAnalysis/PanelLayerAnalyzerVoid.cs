@@ -16,10 +16,9 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameAnalysis
         public DocumentContainer DocH { get; set; }
         public IParsedElementBoundaryPointsCalculatorByFrame BoundaryPointsCalculator { get; set; }
 
-        public IParsedLayer Analyze(IParsedHost parsedFrame, FrameLayerM layer, FrameAnalyzerConfiguration FrameAnalyzerConfig)
+        public IParsedLayer Analyze(IParsedHost parsedFrame, FrameLayerM layer, FrameAnalyzerConfiguration frameAnalyzerConfig)
         {
-            var parsedLayer = ParsedLayerVoid.Create(layer);
-            return parsedLayer;
+            return ParsedLayerVoid.Create(layer);
         }
     }
 }
