@@ -34,12 +34,12 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
 
                 // Elements with extended data are rejected, which excludes subpanel members.
                 if (elem.HasExtendedData()) return false; // rejeita member subpanel   
-                if ((long)assembly.NamingCategoryId.GetBuiltInCategory() != (long)BuiltInCategory.OST_StructuralFraming) return false;
-                var ms = assembly.GetMembers();
-                if(ms.IsEmpty())return false; 
+                if (assembly.NamingCategoryId.GetBuiltInCategory() != BuiltInCategory.OST_StructuralFraming) return false;
+                var members = assembly.GetMembers();
+                if(members.IsEmpty())return false; 
                 
                 // Exactly one host is required; zero or several give false.
-                return ms.FindAll(member => member is HostObject && _framingHostCategoryFilter.AllowElement(member)).Count == 1;
+                return members.FindAll(member => member is HostObject && _framingHostCategoryFilter.AllowElement(member)).Count == 1;
                }
            }
            catch

@@ -97,10 +97,10 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
             {
                 foreach (var elem in docH.SelectedElements)
                 {
-                    var historesult = CreateFromHostObjectInAssembly(elem);
-                    if (historesult != null)
+                    var wallAndFrames = CreateFromHostObjectInAssembly(elem);
+                    if (wallAndFrames != null)
                     {
-                        ret.Add(historesult);
+                        ret.Add(wallAndFrames);
                     }
                 }
             }
@@ -116,10 +116,10 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
         {
             var assembly = selectedElement as AssemblyInstance;
             if (assembly == null) return null;
-            var ms = assembly.GetMembers();
-            if (ms.IsEmpty()) return null;
+            var members = assembly.GetMembers();
+            if (members.IsEmpty()) return null;
             // Uses the first member host that passes the filter; null when no member matches.
-            return ms.Find(member => member is HostObject && _nonWoodFramingHostInAssemblyFiler.AllowElement(member)) is HostObject host
+            return members.Find(member => member is HostObject && _nonWoodFramingHostInAssemblyFiler.AllowElement(member)) is HostObject host
                 ? new WallAndFrames(host).SetAssemblyInstance(assembly) : null;
         }
     }
