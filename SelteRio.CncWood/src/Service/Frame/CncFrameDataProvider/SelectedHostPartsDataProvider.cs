@@ -45,12 +45,12 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
             List<Part> parts = new List<Part>();
             List<HostObject> hosts = new List<HostObject>();
 
-            var fArg = new FramedPartSelectionFilter(true);
-            var filter = new LogicalAndSelectionFilter(fArg, hostObjectSelectionFilter);
+            var framedPartFilter = new FramedPartSelectionFilter(true);
+            var framedPartWithFrameLayerFilter = new LogicalAndSelectionFilter(framedPartFilter, hostObjectSelectionFilter);
 
             // Only parts that pass both the framed-part check and the frame-layer check are kept,
             // so the cast to Part holds.
-            parts = SelectionUtils.GetElementsFromSelection(docH.UiDoc,filter).Cast<Part>().ToList();
+            parts = SelectionUtils.GetElementsFromSelection(docH.UiDoc,framedPartWithFrameLayerFilter).Cast<Part>().ToList();
 
             if (!CollectionUtils.IsNullOrEmptyIList(parts))
             {
@@ -77,12 +77,12 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
             // The prompt runs only when neither parts nor hosts in the selection produced a frame.
             if (CollectionUtils.IsNullOrEmptyIList(selectedFrames))
             {
-                var fArg1 = new FramedHostObjectSelectionFilter(false);       
-                var filter1 = new LogicalAndSelectionFilter(fArg1,hostObjectSelectionFilter);
+                var framedHostFilter = new FramedHostObjectSelectionFilter(false);       
+                var framedHostWithFrameLayerFilter = new LogicalAndSelectionFilter(framedHostFilter,hostObjectSelectionFilter);
 
                 // The prompt accepts either a framed host object or a framed part, each of which
                 // must also have a frame layer with parts.
-                var filterFinal = new LogicalOrSelectionFilter(filter1,filter);
+                var filterFinal = new LogicalOrSelectionFilter(framedHostWithFrameLayerFilter,framedPartWithFrameLayerFilter);
 
                 var elem = SelectionUtils.PromptUserToSelectInModel(_docH.UiDoc, 
                     ObjectType.Element, filterFinal,

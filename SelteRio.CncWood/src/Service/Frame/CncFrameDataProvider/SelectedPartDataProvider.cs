@@ -45,27 +45,27 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider
         {
                var genCompositeFilter = new CompositeElementOrFilter<Element>();
 
-               var genericModelFilter = new ElementsCategoryFilter(new List<long>(){(long)BuiltInCategory.OST_Parts});
+               var partsCategoryFilter = new ElementsCategoryFilter(new List<long>(){(long)BuiltInCategory.OST_Parts});
 
                // This cast assumes the category filter ahead of it in the same AND group has
                // already kept only parts.
                var partParentFilter =  new ElementPredicateFilter((x) => (x as Part).GetPartsHost()!=null);
 
-               var genericModelFilterWithPartParentFilter = new CompositeElementAndFilter<Element>();
-               genericModelFilterWithPartParentFilter.Filters.Add(genericModelFilter);
-               genericModelFilterWithPartParentFilter.Filters.Add(partParentFilter);
+               var partsWithPartParentFilter = new CompositeElementAndFilter<Element>();
+               partsWithPartParentFilter.Filters.Add(partsCategoryFilter);
+               partsWithPartParentFilter.Filters.Add(partParentFilter);
                    
                // The distinct filter applies only to the hosted-part branch, not to the volume
                // branch.
                if(includeDistinctFilter)
-                    genericModelFilterWithPartParentFilter.Filters.Add(new DistinctElementFilter());
+                    partsWithPartParentFilter.Filters.Add(new DistinctElementFilter());
 
                var modelPartsWithNonzeroVolumeFilter = new CompositeElementAndFilter<Element>();
-               var partElementVolumeFILTER = new IsNonZeroVolumeFilter(0.0001);
-               modelPartsWithNonzeroVolumeFilter.Filters.Add(genericModelFilter);
-               modelPartsWithNonzeroVolumeFilter.Filters.Add(partElementVolumeFILTER);
+               var partElementVolumeFilter = new IsNonZeroVolumeFilter(0.0001);
+               modelPartsWithNonzeroVolumeFilter.Filters.Add(partsCategoryFilter);
+               modelPartsWithNonzeroVolumeFilter.Filters.Add(partElementVolumeFilter);
                    
-               genCompositeFilter.Filters.Add(genericModelFilterWithPartParentFilter);  
+               genCompositeFilter.Filters.Add(partsWithPartParentFilter);  
                genCompositeFilter.Filters.Add(modelPartsWithNonzeroVolumeFilter);
 
                return genCompositeFilter;

@@ -26,11 +26,11 @@ namespace SelteRio.CncWood.Service.Frame.CncFrameDataProvider.Implementations
     /// </summary>
     public class StructuralConnectionsForFrameLayerProviderFactory : IFactory<IValueProvider<Document,List<Element>>,FrameLayerM>
     {
-        public IValueProvider<Document, List<Element>> Construct(FrameLayerM helper)
+        public IValueProvider<Document, List<Element>> Construct(FrameLayerM layer)
         {
-            // Null elements and invalid ids are dropped; a null helper or element list gives an
+            // Null elements and invalid ids are dropped; a null layer or element list gives an
             // empty id list.
-            var hostIds= helper?.LayerElements
+            var hostIds= layer?.LayerElements
                ?.Where(x => x != null && x.Id != ElementId.InvalidElementId)
                .Select(x => x.Id.IntOrLong())
                .ToList();
