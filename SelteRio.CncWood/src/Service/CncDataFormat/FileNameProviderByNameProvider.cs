@@ -48,7 +48,7 @@ namespace SelteRio.CncWood.Service.CncDataFormat
         /// </summary>
         public string GenerateFileName(List<IParsedHost> parsedFrames)
         {
-            var fileName = string.Join(
+            return string.Join(
                 "_",
                 parsedFrames.
                     Select(frame =>
@@ -56,8 +56,6 @@ namespace SelteRio.CncWood.Service.CncDataFormat
                                 )
                     .Distinct()
                     .ToList()) + _fileExtention;
-
-            return fileName;
         }
         /// <summary>
         /// Nothing to clear, because this provider keeps no generated-name state.
